@@ -1,0 +1,15 @@
+using System.Data.SQLite;
+using NorvinexSecurity;
+
+using System.Web;
+namespace MimeRia
+{
+    public class Priority
+    {
+        #region fields
+
+        public string EscalationLevel { get; set; }
+        public string EscalationDescription { get; set; }
+        #endregion
+    }
+}
