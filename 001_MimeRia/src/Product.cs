@@ -1,5 +1,4 @@
 using System.Data.SQLite;
-using NorvinexSecurity;
 
 using System.Web;
 

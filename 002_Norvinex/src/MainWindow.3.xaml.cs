@@ -1,8 +1,10 @@
 /*
  * Builds a fresh set of LiveCharts pie series from a list of reference strings, one series per
- * reference, and hands that set to the chart control pcChart1. ChartLoaderPriority is the only
- * entry point. It picks a branch by the list's size, calls Datasource.GetEscalationCount once per
- * reference in list order, and stores the finished SeriesCollection in PieColls. It then assigns
+ * reference, and hands that set to a pie chart. ChartLoaderProducts, at the end, fills pcChart2
+ * from the products in a loop, one Datasource.GetClassificationCount a product, into PieColls2.
+ * ChartLoaderPriority fills pcChart1. It picks a branch by the list's size, calls
+ * Datasource.GetEscalationCount once per reference in list order, and stores the finished
+ * SeriesCollection in PieColls. It then assigns
  * that collection to the chart and points the window's DataContext at the window itself. PieColls
  * is the state shared between the build step and the chart, and it is overwritten only when a
  * branch matches. The method writes to WPF controls, so it must run on the window's dispatcher
@@ -2127,6 +2129,28 @@ namespace Norvinex
             this.DataContext = this;
 
 
+        }
+
+        /// <summary>
+        /// The product pie: one series a product, titled with the product and holding its issue
+        /// count, in list order.
+        /// </summary>
+        public void ChartLoaderProducts(List<string> References)
+        {
+            PieColls2 = new SeriesCollection();
+            foreach (string Reference in References)
+            {
+                PieColls2.Add(new PieSeries
+                {
+                    Title = Reference,
+                    Values = new ChartValues<ObservableValue>
+                    {
+                        new ObservableValue(Datasource.GetClassificationCount(Reference))
+                    },
+                    DataLabels = true
+                });
+            }
+            pcChart2.Series = PieColls2;
         }
     }
 }

@@ -32,12 +32,7 @@ namespace Norvinex
     using Microsoft.VisualBasic;
     using System.Windows.Automation.Provider;
     using System.Windows.Media.Media3D;
-    using LiveCharts.Configurations;
     using LiveCharts.Defaults;
-    using LiveCharts.Definitions.Charts;
-    using LiveCharts.Dtos;
-    using LiveCharts.Events;
-    using LiveCharts.Helpers;
     using System.Windows.Automation;
     using System.Windows.Automation.Peers;
     using System.Windows.Media.Animation;
@@ -56,7 +51,6 @@ namespace Norvinex
         /// </summary>
         Database Datasource = new Database();
         DatabaseManager DataManage = new DatabaseManager();
-        string IssueSelection;
         public MainWindow()
         {
             InitializeComponent();

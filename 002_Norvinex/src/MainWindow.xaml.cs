@@ -21,7 +21,6 @@ using System.Windows.Input;
 using MimeRia;
 using Microsoft.Win32;
 using System.Data;
-using AsrayaCore;
 using System.Resources;
 using LiveCharts;
 using LiveCharts.Wpf;
@@ -876,7 +875,7 @@ namespace Norvinex
         /// Static, so one value is shared by every MainWindow; it holds the last issue key selected
         /// in the search grid and keeps its old value when a later selection fails.
         /// </summary>
-        public static string IssueSelection;
+        public static string IssueSelection = "";
 
         private void dgSearch_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
