@@ -21,7 +21,7 @@ namespace MimeRia
 
         private static readonly string DatabaseDirectory4 = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Example Maker/Asraya/Files";
 
-        public static string ConnectionStringFinal = "Data Source=" + DatabaseDirectory3 + "/Asraya.db;Version=3;Password=YOUR_DATABASE_PASSWORD;";
+        public static string ConnectionStringFinal { get { return Database.ConnectionStringFinal; } }
         public static string ConnectionString = "Data Source=" + DatabaseDirectory3 + "/Asraya.db;Version=3;";
         public static String IssueNo;
         static string TableName = "IssueTable";

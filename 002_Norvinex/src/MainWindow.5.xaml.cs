@@ -36,7 +36,7 @@ namespace Norvinex
         internal TextBox txtRequesterName = new TextBox { Width = 200 };
         internal Button btnAutoGenerate = new Button { Content = "Auto Generate" };
         internal Button btnClipboards = new Button { Content = "Clipboard" };
-        internal ComboBox cbClassification = new ComboBox { Width = 200 };
+        internal ComboBox cbClassification = new ComboBox { Width = 200, IsEditable = true };
         internal TextBox txtIssueDescription = new TextBox { Width = 400, Height = 80, TextWrapping = TextWrapping.Wrap };
         internal Label lblReportDate = new Label();
         internal Button btnSubmit = new Button { Content = "Submit" };
@@ -45,7 +45,7 @@ namespace Norvinex
         /// Despite its txt prefix this is a ComboBox, so code must use its selection or Text, not
         /// TextBox members.
         /// </summary>
-        internal ComboBox txtRequesterOrganization = new ComboBox { Width = 200 };
+        internal ComboBox txtRequesterOrganization = new ComboBox { Width = 200, IsEditable = true };
         internal Label lblStatus = new Label();
         /// <summary>
         /// A LiveCharts gauge; the fixed width and height give it a definite area inside the wrap
@@ -54,10 +54,10 @@ namespace Norvinex
         internal Gauge dgGauge = new Gauge { Width = 200, Height = 150 };
         internal Button btnUpdateDetails = new Button { Content = "Update Details" };
         internal Button btnCancel = new Button { Content = "Cancel" };
-        internal ComboBox cbManagedBy = new ComboBox { Width = 200 };
-        internal ComboBox cbPriority = new ComboBox { Width = 150 };
+        internal ComboBox cbManagedBy = new ComboBox { Width = 200, IsEditable = true };
+        internal ComboBox cbPriority = new ComboBox { Width = 150, IsEditable = true };
         internal Label lblRequesterName = new Label();
-        internal Label lblRequesterOrganizationContactDefinitions = new Label();
+        internal Label lblRequesterOrganizationContactDefinitions = new Label { Content = "..." };
         internal Label lblRequesterSupervisorDefinitions = new Label();
         internal Label lblPrincipalNameDefinition = new Label();
         internal Label lblPrincipalContactDefinition = new Label();
@@ -225,30 +225,30 @@ namespace Norvinex
         /// Statistics tab: summary labels plus a LiveCharts Cartesian chart and two pie charts.
         /// </summary>
         internal TabItem tbGraphs = new TabItem { Header = "Graphs" };
-        internal Label lblReportTotalIssues = new Label();
-        internal Label lblReportTotalResponses = new Label();
-        internal Label lblReportCompletedIssues = new Label();
-        internal Label lblReportPendingIssuesCount = new Label();
-        internal Label lblAverageResolutioninDays = new Label();
-        internal Label lblMostRecentIssue = new Label();
-        internal Label lblMostRespondedIssue = new Label();
-        internal Label lblLeastResponsesIssue = new Label();
-        internal Label lblMostProblematicProduct = new Label();
-        internal Label lblLeastProblematicProduct = new Label();
-        internal Label lblMostFrequentRequester = new Label();
-        internal Label lblLeastFrequentRequester = new Label();
-        internal Label lblMostFrequentPriority = new Label();
-        internal Label lblReportResponseperIssue = new Label();
-        internal Label lblMostActivePersonnel = new Label();
+        internal Label lblReportTotalIssues = new Label { Content = "..." };
+        internal Label lblReportTotalResponses = new Label { Content = "..." };
+        internal Label lblReportCompletedIssues = new Label { Content = "..." };
+        internal Label lblReportPendingIssuesCount = new Label { Content = "..." };
+        internal Label lblAverageResolutioninDays = new Label { Content = "..." };
+        internal Label lblMostRecentIssue = new Label { Content = "..." };
+        internal Label lblMostRespondedIssue = new Label { Content = "..." };
+        internal Label lblLeastResponsesIssue = new Label { Content = "..." };
+        internal Label lblMostProblematicProduct = new Label { Content = "..." };
+        internal Label lblLeastProblematicProduct = new Label { Content = "..." };
+        internal Label lblMostFrequentRequester = new Label { Content = "..." };
+        internal Label lblLeastFrequentRequester = new Label { Content = "..." };
+        internal Label lblMostFrequentPriority = new Label { Content = "..." };
+        internal Label lblReportResponseperIssue = new Label { Content = "..." };
+        internal Label lblMostActivePersonnel = new Label { Content = "..." };
         internal Button btnShortCut1 = new Button { Content = "Shortcut 1" };
         internal Button btnShortCut2 = new Button { Content = "Shortcut 2" };
         internal CartesianChart brCharts = new CartesianChart { Width = 500, Height = 250 };
         internal PieChart pcChart1 = new PieChart { Width = 300, Height = 250 };
         internal PieChart pcChart2 = new PieChart { Width = 300, Height = 250 };
-        internal Label lblLeastFrequentPriority = new Label();
-        internal Label lblLeastActivePersonnel = new Label();
-        internal Label lblMostAssistanceRequestFrom = new Label();
-        internal Label lblLeastAssistanceRequestFrom = new Label();
+        internal Label lblLeastFrequentPriority = new Label { Content = "..." };
+        internal Label lblLeastActivePersonnel = new Label { Content = "..." };
+        internal Label lblMostAssistanceRequestFrom = new Label { Content = "..." };
+        internal Label lblLeastAssistanceRequestFrom = new Label { Content = "..." };
         internal Button btnDispMostRecent = new Button { Content = "Display Most Recent" };
         internal Button btnExportStatistics = new Button { Content = "Export Statistics" };
 

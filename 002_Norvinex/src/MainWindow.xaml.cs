@@ -387,8 +387,10 @@ namespace Norvinex
 
             if (result == MessageBoxResult.Yes)
             {
-                // Refresh resets the form and reloads the lists, then Unlock re-enables the
-                // controls and reloads pending issues again.
+                // The edited form is saved under its serial number, with the description treated
+                // as on submit; Refresh then resets the form and reloads the lists, and Unlock
+                // re-enables the controls and reloads pending issues again.
+                Datasource.UpdateIssueEntry(lblSerialNumber.Content.ToString(), txtRequesterName.Text, txtRequesterOrganization.Text, cbClassification.Text, txtIssueDescription.Text.Replace(",", "").Replace("'", "''"), cbPriority.Text, cbManagedBy.Text);
                 Refresh();
                 Unlock();
             }
@@ -466,7 +468,7 @@ namespace Norvinex
         private void btnRequesterAddDefinitions_Click(object sender, RoutedEventArgs e)
         {
             // The add call below passes organization, contact and supervisor in that order.
-            if (txtRequestOrganizationDefinitions.Text != "" && txtRequesterContactDefinitions.Text != "" && txtRequestOrganizationDefinitions.Text != "")
+            if (txtRequestOrganizationDefinitions.Text != "" && txtRequesterContactDefinitions.Text != "" && txtOrganizationSupervisorDefinitions.Text != "")
             {
                 Datasource.AddRequester(txtRequestOrganizationDefinitions.Text, txtRequesterContactDefinitions.Text, txtOrganizationSupervisorDefinitions.Text);
                 Refresh();
