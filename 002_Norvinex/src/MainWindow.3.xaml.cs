@@ -4,11 +4,10 @@
  * from the products in a loop, one Datasource.GetClassificationCount a product, into PieColls2.
  * ChartLoaderPriority fills pcChart1. It picks a branch by the list's size, calls
  * Datasource.GetEscalationCount once per reference in list order, and stores the finished
- * SeriesCollection in PieColls. It then assigns
- * that collection to the chart and points the window's DataContext at the window itself. PieColls
- * is the state shared between the build step and the chart, and it is overwritten only when a
- * branch matches. The method writes to WPF controls, so it must run on the window's dispatcher
- * thread.
+ * SeriesCollection in PieColls. It then assigns that collection to the chart and points the
+ * window's DataContext at the window itself. PieColls is the state shared between the build step
+ * and the chart, and it is overwritten only when a branch matches. Both methods write to WPF
+ * controls, so they must run on the window's dispatcher thread.
  */
 using System.Collections.Generic;
 using System.Data.SqlClient;
