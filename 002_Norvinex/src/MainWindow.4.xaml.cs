@@ -257,7 +257,7 @@ namespace Norvinex
 
                 if (IssueSelection != "")
                 {
-                    Datasource.DeleteStorageFile(IssueSelection, lbFilesSearch.SelectedItem.ToString(), lbFiles);
+                    Datasource.DeleteStorageFile(IssueSelection, lbFilesSearch.SelectedItem.ToString(), lbFilesSearch);
                     // After the delete, the issue's files are listed again into lbFilesSearch so
                     // the search list reflects the removal.
                     Datasource.PopulateIssueStorage(IssueSelection, lbFilesSearch);

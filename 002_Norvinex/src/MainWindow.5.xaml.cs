@@ -40,7 +40,7 @@ namespace Norvinex
         internal TextBox txtIssueDescription = new TextBox { Width = 400, Height = 80, TextWrapping = TextWrapping.Wrap };
         internal Label lblReportDate = new Label();
         internal Button btnSubmit = new Button { Content = "Submit" };
-        internal Button btnComplete = new Button { Content = "Complete" };
+        internal Button btnComplete = new Button { Content = "Complete", Visibility = Visibility.Hidden };
         /// <summary>
         /// Despite its txt prefix this is a ComboBox, so code must use its selection or Text, not
         /// TextBox members.
@@ -52,8 +52,8 @@ namespace Norvinex
         /// panel.
         /// </summary>
         internal Gauge dgGauge = new Gauge { Width = 200, Height = 150 };
-        internal Button btnUpdateDetails = new Button { Content = "Update Details" };
-        internal Button btnCancel = new Button { Content = "Cancel" };
+        internal Button btnUpdateDetails = new Button { Content = "Update Details", Visibility = Visibility.Hidden };
+        internal Button btnCancel = new Button { Content = "Cancel", Visibility = Visibility.Hidden };
         internal ComboBox cbManagedBy = new ComboBox { Width = 200, IsEditable = true };
         internal ComboBox cbPriority = new ComboBox { Width = 150, IsEditable = true };
         internal Label lblRequesterName = new Label();
@@ -72,14 +72,14 @@ namespace Norvinex
         /// Pending issues grid; InitializeComponent attaches double-click and selection handlers
         /// and a context menu holding the two menu items declared just below.
         /// </summary>
-        internal DataGrid dbPending = new DataGrid { Width = 600, Height = 250 };
+        internal DataGrid dbPending = new DataGrid { Width = 600, Height = 250, CanUserAddRows = false };
         /// <summary>
         /// Reachable only through the pending grid's context menu; it is not placed on the tab
         /// itself.
         /// </summary>
         internal MenuItem mnuCopyIssueNo = new MenuItem { Header = "Copy Issue No." };
         internal MenuItem mnuAddResponse = new MenuItem { Header = "Add Response" };
-        internal DataGrid dgResponseFilter = new DataGrid { Width = 600, Height = 250 };
+        internal DataGrid dgResponseFilter = new DataGrid { Width = 600, Height = 250, CanUserAddRows = false };
         internal Button btnVisitWebsite = new Button { Content = "Visit Website" };
         /// <summary>
         /// Captioned View More, and its click runs btnViewMoreMain_Click; btnViewMore on the Filter
@@ -108,8 +108,8 @@ namespace Norvinex
         internal Button btnRemoveRows = new Button { Content = "Remove Rows" };
         internal Button btnClipboard = new Button { Content = "Clipboard" };
         internal Button btnClears = new Button { Content = "Clear" };
-        internal DataGrid dgSearch = new DataGrid { Width = 600, Height = 250 };
-        internal DataGrid dgSearchFilterLogResults = new DataGrid { Width = 600, Height = 250 };
+        internal DataGrid dgSearch = new DataGrid { Width = 600, Height = 250, CanUserAddRows = false };
+        internal DataGrid dgSearchFilterLogResults = new DataGrid { Width = 600, Height = 250, CanUserAddRows = false };
         internal Button btnSearchPending = new Button { Content = "Pending" };
         internal Button btnSearchComplete = new Button { Content = "Complete" };
         internal Button btnExportResponses = new Button { Content = "Export Responses" };
@@ -155,25 +155,25 @@ namespace Norvinex
         /// buttons, CSV import and export pair, and counter label.
         /// </summary>
         internal TabItem tbDefinitions = new TabItem { Header = "Definitions" };
-        internal DataGrid dgEscalationsDefinitions = new DataGrid { Width = 400, Height = 200 };
+        internal DataGrid dgEscalationsDefinitions = new DataGrid { Width = 400, Height = 200, CanUserAddRows = false };
         internal TextBox txtClassificationSemanticsDefinitions = new TextBox { Width = 200 };
         internal TextBox txtEscalationDescriptionDefinitions = new TextBox { Width = 200 };
         internal Button btnClassAdd = new Button { Content = "Add" };
         internal Button btnClassDelete = new Button { Content = "Delete" };
-        internal DataGrid dgRequestersDefinitions = new DataGrid { Width = 400, Height = 200 };
+        internal DataGrid dgRequestersDefinitions = new DataGrid { Width = 400, Height = 200, CanUserAddRows = false };
         internal TextBox txtRequestOrganizationDefinitions = new TextBox { Width = 200 };
         internal TextBox txtRequesterContactDefinitions = new TextBox { Width = 200 };
         internal TextBox txtOrganizationSupervisorDefinitions = new TextBox { Width = 200 };
         internal Button btnRequesterAddDefinitions = new Button { Content = "Add" };
         internal Button btnDeleteDefinitions = new Button { Content = "Delete" };
-        internal DataGrid dgPersonnelDefinitions = new DataGrid { Width = 400, Height = 200 };
+        internal DataGrid dgPersonnelDefinitions = new DataGrid { Width = 400, Height = 200, CanUserAddRows = false };
         internal TextBox txtPersonnelNameDefinitions = new TextBox { Width = 200 };
         internal TextBox txtPersonnelDesignationDefinitions = new TextBox { Width = 200 };
         internal TextBox txtPersonnelDepartmentDefinitions = new TextBox { Width = 200 };
         internal TextBox txtPersonnelSupervisorDefinitions = new TextBox { Width = 200 };
         internal Button btnPersonnelAdd = new Button { Content = "Add" };
         internal Button btnPersonnelDelete = new Button { Content = "Delete" };
-        internal DataGrid dgProductDefinitions = new DataGrid { Width = 400, Height = 200 };
+        internal DataGrid dgProductDefinitions = new DataGrid { Width = 400, Height = 200, CanUserAddRows = false };
         internal TextBox txtProductDefinitions = new TextBox { Width = 200 };
         internal TextBox txtPrincipalNameDefinitions = new TextBox { Width = 200 };
         internal TextBox txtPrincipalContactDefinitions = new TextBox { Width = 200 };
@@ -205,7 +205,7 @@ namespace Norvinex
         internal TabItem tbResponses = new TabItem { Header = "Responses" };
         internal ComboBox cbIssues = new ComboBox { Width = 250 };
         internal Button btnLoadResponses = new Button { Content = "Load Responses" };
-        internal DataGrid dbResponse = new DataGrid { Width = 600, Height = 250 };
+        internal DataGrid dbResponse = new DataGrid { Width = 600, Height = 250, CanUserAddRows = false };
         internal TextBox txtActionResponse = new TextBox { Width = 400, Height = 80, TextWrapping = TextWrapping.Wrap };
         internal ComboBox cbResponsePersonnel = new ComboBox { Width = 200 };
         internal Button btnAddResponse = new Button { Content = "Add Response" };
