@@ -1183,7 +1183,14 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows[0][0].ToString();
+            if (PopulateData.Tables[0].Rows.Count > 0)
+            {
+                Finals = PopulateData.Tables[0].Rows[0][0].ToString();
+            }
+            else
+            {
+                Finals = "...";
+            }
 
             return Finals;
 
@@ -1455,7 +1462,14 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows[0][0].ToString();
+            if (PopulateData.Tables[0].Rows.Count > 0)
+            {
+                Finals = PopulateData.Tables[0].Rows[0][0].ToString();
+            }
+            else
+            {
+                Finals = "...";
+            }
 
             return Finals;
 
@@ -1536,42 +1550,17 @@ namespace MimeRia
         {
             List<string> ReturnList = new List<string>();
 
-            int GetSelectedIndex = Grids.SelectedIndex;
+            Searched SelectedRow = (Searched)Grids.SelectedItem;
 
-            try
-            {
-                ReturnList.Add(SearchedPending2.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueNumber.ToString());
-                ReturnList.Add(SearchedPending2.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueRequester.ToString());
-                ReturnList.Add(SearchedPending2.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueOrganization.ToString());
-                ReturnList.Add(SearchedPending2.ElementAt(Convert.ToInt32(GetSelectedIndex)).Product.ToString());
-                ReturnList.Add(SearchedPending2.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueDescription.ToString());
-                ReturnList.Add(SearchedPending2.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueDate.ToString());
-                ReturnList.Add(SearchedPending2.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueResolution.ToString());
-            }
-            catch
-            {
-                try
-                {
-                    ReturnList.Add(SearchResult2.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueNumber.ToString());
-                    ReturnList.Add(SearchResult2.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueRequester.ToString());
-                    ReturnList.Add(SearchResult2.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueOrganization.ToString());
-                    ReturnList.Add(SearchResult2.ElementAt(Convert.ToInt32(GetSelectedIndex)).Product.ToString());
-                    ReturnList.Add(SearchResult2.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueDescription.ToString());
-                    ReturnList.Add(SearchResult2.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueDate.ToString());
-                    ReturnList.Add(SearchResult2.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueResolution.ToString());
-                }
-                catch
-                {
-                    ReturnList.Add(SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueNumber.ToString());
-                    ReturnList.Add(SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueRequester.ToString());
-                    ReturnList.Add(SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueOrganization.ToString());
-                    ReturnList.Add(SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).Product.ToString());
-                    ReturnList.Add(SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueDescription.ToString());
-                    ReturnList.Add(SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueDate.ToString());
-                    ReturnList.Add(SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueResolution.ToString());
-                }
-            }
-           
+            ReturnList.Add(SelectedRow.IssueNumber.ToString());
+            ReturnList.Add(SelectedRow.IssueRequester.ToString());
+            ReturnList.Add(SelectedRow.IssueOrganization.ToString());
+            ReturnList.Add(SelectedRow.Product.ToString());
+            ReturnList.Add(SelectedRow.IssueDescription.ToString());
+            ReturnList.Add(SelectedRow.IssueDate.ToString());
+            ReturnList.Add(SelectedRow.IssueResolution.ToString());
+            ReturnList.Add(SelectedRow.Priority.ToString());
+            ReturnList.Add(SelectedRow.Managedby.ToString());
 
             return ReturnList;
         }
@@ -1580,29 +1569,15 @@ namespace MimeRia
         {
             List<string> ReturnList = new List<string>();
 
-            int GetSelectedIndex = Grids.SelectedIndex;
+            Searched SelectedRow = (Searched)Grids.SelectedItem;
 
-            try
-            {
-                ReturnList.Add(SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueNumber.ToString());
-                ReturnList.Add(SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueRequester.ToString());
-                ReturnList.Add(SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueOrganization.ToString());
-                ReturnList.Add(SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).Product.ToString());
-                ReturnList.Add(SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueDescription.ToString());
-                ReturnList.Add(SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueDate.ToString());
-                ReturnList.Add(SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueResolution.ToString());
-            }
-            catch
-            {
-                ReturnList.Add(SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueNumber.ToString());
-                ReturnList.Add(SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueRequester.ToString());
-                ReturnList.Add(SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueOrganization.ToString());
-                ReturnList.Add(SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).Product.ToString());
-                ReturnList.Add(SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueDescription.ToString());
-                ReturnList.Add(SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueDate.ToString());
-                ReturnList.Add(SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueResolution.ToString());
-            }
-
+            ReturnList.Add(SelectedRow.IssueNumber.ToString());
+            ReturnList.Add(SelectedRow.IssueRequester.ToString());
+            ReturnList.Add(SelectedRow.IssueOrganization.ToString());
+            ReturnList.Add(SelectedRow.Product.ToString());
+            ReturnList.Add(SelectedRow.IssueDescription.ToString());
+            ReturnList.Add(SelectedRow.IssueDate.ToString());
+            ReturnList.Add(SelectedRow.IssueResolution.ToString());
 
             return ReturnList;
         }
@@ -1842,7 +1817,7 @@ namespace MimeRia
             DateTime today = DateTime.Now;
             DateTime month = today.AddDays(-90);
 
-            string cmdString = @"SELECT * FROM " + TableName + " WHERE IssueDate >= '" + month.ToString("yyyy-MM-dd") + "' AND IssueDate <= '" + today.ToString("yyyy-MM-dd") + "' Order By IssueDate DESC LIMIT 10";
+            string cmdString = @"SELECT * FROM " + TableName + " WHERE IssueDate >= '" + month.ToString("yyyy-MM-dd") + "' AND IssueDate <= '" + today.ToString("yyyy-MM-dd") + " 23:59:59" + "' Order By IssueDate DESC LIMIT 10";
 
             SQLiteConnection conn = new SQLiteConnection(ConnectionStringFinal);
 
@@ -2765,7 +2740,7 @@ namespace MimeRia
         {
             try
             {
-                string cmdString = @"SELECT * FROM " + TableName + " WHERE IssueDate >= '" + Start.SelectedDate.Value.ToString("yyyy-MM-dd") + "' AND IssueDate <= '" + End.SelectedDate.Value.ToString("yyyy-MM-dd") + "'";
+                string cmdString = @"SELECT * FROM " + TableName + " WHERE IssueDate >= '" + Start.SelectedDate.Value.ToString("yyyy-MM-dd") + "' AND IssueDate <= '" + End.SelectedDate.Value.ToString("yyyy-MM-dd") + " 23:59:59" + "'";
 
                 SQLiteConnection conn = new SQLiteConnection(ConnectionStringFinal);
 
@@ -2805,7 +2780,7 @@ namespace MimeRia
             }
             catch (Exception)
             {
-                string cmdString = @"SELECT * FROM " + TableName + " WHERE IssueDate >= '" + Start.SelectedDate.Value.ToString("yyyy-MM-dd") + "' AND IssueDate <= '" + End.SelectedDate.Value.ToString("yyyy-MM-dd") + "'";
+                string cmdString = @"SELECT * FROM " + TableName + " WHERE IssueDate >= '" + Start.SelectedDate.Value.ToString("yyyy-MM-dd") + "' AND IssueDate <= '" + End.SelectedDate.Value.ToString("yyyy-MM-dd") + " 23:59:59" + "'";
 
                 SQLiteConnection conn = new SQLiteConnection(ConnectionStringFinal);
 

@@ -257,10 +257,9 @@ namespace Norvinex
 
                 if (result == MessageBoxResult.Yes)
                 {
-                    // Commas are removed from the description and each single quote is doubled,
-                    // the SQL literal form of an embedded quote: "can't, won't" becomes "can''t
-                    // won''t". Refresh and ReloadCharts then update the grids and statistics.
-                    K.AddNew(lblSerialNumber.Content.ToString(), txtRequesterName.Text, txtRequesterOrganization.Text, cbClassification.Text, txtIssueDescription.Text.Replace(",", "").Replace("'", "''"), cbPriority.Text, cbManagedBy.Text, reportdate, DateofCompletion);
+                    // Commas are removed from the description: "can't, won't" becomes "can't
+                    // won't". Refresh and ReloadCharts then update the grids and statistics.
+                    K.AddNew(lblSerialNumber.Content.ToString(), txtRequesterName.Text, txtRequesterOrganization.Text, cbClassification.Text, txtIssueDescription.Text.Replace(",", ""), cbPriority.Text, cbManagedBy.Text, reportdate, DateofCompletion);
                     Refresh();
                     ReloadCharts();
                 }
@@ -362,7 +361,7 @@ namespace Norvinex
 
                 if (result == MessageBoxResult.Yes)
                 {
-                    K.AddNew(lblSerialNumber.Content.ToString(), txtRequesterName.Text, txtRequesterOrganization.Text, cbClassification.Text, txtIssueDescription.Text.Replace(",", "").Replace("'", "''"), cbPriority.Text, cbManagedBy.Text, reportdate, DateofCompletion);
+                    K.AddNew(lblSerialNumber.Content.ToString(), txtRequesterName.Text, txtRequesterOrganization.Text, cbClassification.Text, txtIssueDescription.Text.Replace(",", ""), cbPriority.Text, cbManagedBy.Text, reportdate, DateofCompletion);
                     Refresh();
                     ReloadCharts();
                 }

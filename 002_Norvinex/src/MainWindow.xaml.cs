@@ -271,7 +271,7 @@ namespace Norvinex
                 List<string> searchParams = new List<string>();
                 // GetSingleRow returns the selected row as strings, and the code below reads them
                 // by position: 0 serial, 1 requester name, 2 organization, 3 classification, 4
-                // description, 5 report date.
+                // description, 5 report date, 7 priority, 8 managed by.
                 searchParams = a.GetSingleRow(dbPending);
 
 
@@ -287,6 +287,8 @@ namespace Norvinex
                     cbClassification.Text = searchParams[3].ToString();
                     txtIssueDescription.Text = searchParams[4].ToString();
                     lblReportDate.Content = searchParams[5].ToString();
+                    cbPriority.Text = searchParams[7].ToString();
+                    cbManagedBy.Text = searchParams[8].ToString();
                     // Lock runs only after the form holds the chosen issue, so locked editing mode
                     // always shows the issue being worked on.
                     Lock();
@@ -390,7 +392,7 @@ namespace Norvinex
                 // The edited form is saved under its serial number, with the description treated
                 // as on submit; Refresh then resets the form and reloads the lists, and Unlock
                 // re-enables the controls and reloads pending issues again.
-                Datasource.UpdateIssueEntry(lblSerialNumber.Content.ToString(), txtRequesterName.Text, txtRequesterOrganization.Text, cbClassification.Text, txtIssueDescription.Text.Replace(",", "").Replace("'", "''"), cbPriority.Text, cbManagedBy.Text);
+                Datasource.UpdateIssueEntry(lblSerialNumber.Content.ToString(), txtRequesterName.Text, txtRequesterOrganization.Text, cbClassification.Text, txtIssueDescription.Text.Replace(",", ""), cbPriority.Text, cbManagedBy.Text);
                 Refresh();
                 Unlock();
             }
@@ -634,9 +636,9 @@ namespace Norvinex
                 if (txtActionResponse.Text != "" && cbResponsePersonnel.Text != "")
                 {
 
-                    // Commas are stripped and each single quote is doubled before the text goes to
-                    // AddResponses, and the current time is recorded with it.
-                    Datasource.AddResponses(cbIssues.Text, txtActionResponse.Text.Replace(",", "").Replace("'", "''"), cbResponsePersonnel.Text, DateTime.Now);
+                    // Commas are stripped before the text goes to AddResponses, and the current
+                    // time is recorded with it.
+                    Datasource.AddResponses(cbIssues.Text, txtActionResponse.Text.Replace(",", ""), cbResponsePersonnel.Text, DateTime.Now);
                     // The response grid and the charts are reloaded, so the new response and any
                     // changed counts show at once.
                     Datasource.PopulateResponse(cbIssues.Text, dbResponse);

@@ -68,6 +68,15 @@ namespace MimeRia.Tests
         }
 
         [Fact]
+        public void ResponseRankingsShowDotsWhileNoResponseIsLogged()
+        {
+            Execute("DELETE FROM IssueResponses");
+
+            Assert.Equal("...", database.GetMostFrequentIssueinResponse());
+            Assert.Equal("...", database.GetLeastFrequentIssueinResponse());
+        }
+
+        [Fact]
         public void PieChartsCountIssuesOfEachPriorityAndProduct()
         {
             List<string> priorities = database.GetAllPriorities();
@@ -97,6 +106,16 @@ namespace MimeRia.Tests
             AddIssue("I4", "Ann", "Acme", "Printer", "High", "Bob", Days(5), Pending);
 
             Assert.Equal("I3", database.GetMostRecentIssue());
+        }
+
+        [Fact]
+        public void ColumnChartIssuesTakeInAnIssueLoggedToday()
+        {
+            AddIssue("I4", "Ann", "Acme", "Printer", "High", "Bob", Days(0), Pending);
+
+            System.Data.DataRowCollection rows = database.GetDateIssues().Tables[0].Rows;
+            Assert.Equal(4, rows.Count);
+            Assert.Equal("I4", rows[0][0]);
         }
 
         private static string Days(int offset)
