@@ -1548,17 +1548,10 @@ namespace MimeRia
 
         public List<string> GetSingleRow(System.Windows.Controls.DataGrid Grids)
         {
-            List<string> ReturnList = new List<string>();
+            List<string> ReturnList = GetSingleRowSearchResult(Grids);
 
             Searched SelectedRow = (Searched)Grids.SelectedItem;
 
-            ReturnList.Add(SelectedRow.IssueNumber.ToString());
-            ReturnList.Add(SelectedRow.IssueRequester.ToString());
-            ReturnList.Add(SelectedRow.IssueOrganization.ToString());
-            ReturnList.Add(SelectedRow.Product.ToString());
-            ReturnList.Add(SelectedRow.IssueDescription.ToString());
-            ReturnList.Add(SelectedRow.IssueDate.ToString());
-            ReturnList.Add(SelectedRow.IssueResolution.ToString());
             ReturnList.Add(SelectedRow.Priority.ToString());
             ReturnList.Add(SelectedRow.Managedby.ToString());
 
