@@ -839,6 +839,7 @@ namespace MimeRia
             {
                 MessageBox.Show(ex.Message.ToString(), "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
                 Clipboard.SetText(ex.Message.ToString());
+                return;
             }
 
             MessageBox.Show("Deletion is successful.", "Asraya", MessageBoxButton.OK, MessageBoxImage.Information);
@@ -1019,7 +1020,7 @@ namespace MimeRia
             try
             {
                 int GetSelectedIndex = grids.SelectedIndex;
-                IssueNo = SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueNumber.ToString();
+                if (GetSelectedIndex >= 0) IssueNo = SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueNumber.ToString();
                 
                 for (int i = lbItems.Items.Count - 1; i >= 0; i--)
                 {
@@ -1069,7 +1070,7 @@ namespace MimeRia
             
             try
             {
-                SearchResult.RemoveAt(SelectedRow);
+                if (Grids.ItemsSource == SearchResult) SearchResult.RemoveAt(SelectedRow);
             }
             catch
             {
@@ -1078,7 +1079,7 @@ namespace MimeRia
 
             try
             {
-                SearchedPending.RemoveAt(SelectedRow);
+                if (Grids.ItemsSource == SearchedPending) SearchedPending.RemoveAt(SelectedRow);
             }
             catch
             {
@@ -1161,7 +1162,7 @@ namespace MimeRia
 
             double finalDays = Convert.ToDouble(PopulateData.Tables[0].Rows.Count);
 
-            Final = Math.Round(Days / finalDays, 2);
+            Final = finalDays > 0 ? Math.Round(Days / finalDays, 2) : 0.0;
 
             return Final;
         }
@@ -1183,14 +1184,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            if (PopulateData.Tables[0].Rows.Count > 0)
-            {
-                Finals = PopulateData.Tables[0].Rows[0][0].ToString();
-            }
-            else
-            {
-                Finals = "...";
-            }
+            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
 
             return Finals;
 
@@ -1213,7 +1207,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows[0][0].ToString();
+            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
 
             return Finals;
         }
@@ -1235,7 +1229,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows[0][0].ToString();
+            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
 
             return Finals;
 
@@ -1258,7 +1252,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows[0][0].ToString();
+            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
 
             return Finals;
 
@@ -1281,7 +1275,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows[0][0].ToString();
+            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
 
             return Finals;
 
@@ -1304,7 +1298,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows[0][0].ToString();
+            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
 
             return Finals;
 
@@ -1327,7 +1321,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows[0][0].ToString();
+            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
 
             return Finals;
 
@@ -1350,7 +1344,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows[0][0].ToString();
+            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
 
             return Finals;
 
@@ -1373,7 +1367,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows[0][0].ToString();
+            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
 
             return Finals;
 
@@ -1396,7 +1390,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows[0][0].ToString();
+            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
 
             return Finals;
         }
@@ -1418,7 +1412,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows[0][0].ToString();
+            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
 
             return Finals;
         }
@@ -1440,7 +1434,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows[0][0].ToString();
+            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
 
             return Finals;
         }
@@ -1462,14 +1456,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            if (PopulateData.Tables[0].Rows.Count > 0)
-            {
-                Finals = PopulateData.Tables[0].Rows[0][0].ToString();
-            }
-            else
-            {
-                Finals = "...";
-            }
+            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
 
             return Finals;
 
@@ -2830,8 +2817,6 @@ namespace MimeRia
                 Adapter.Fill(PopulateData.Tables[0]);
                 conn.Close();
 
-                ResponseAction.Clear();
-
                 lblPriorityDefinition.Content = PopulateData.Tables[0].Rows[0][1].ToString();
             }
             catch
@@ -2857,8 +2842,6 @@ namespace MimeRia
 
                 Adapter.Fill(PopulateData.Tables[0]);
                 conn.Close();
-
-                ResponseAction.Clear();
 
                 lblRequesterOrganizationContactDefinitions.Content = PopulateData.Tables[0].Rows[0][1].ToString();
                 lblRequesterSupervisorDefinitions.Content = PopulateData.Tables[0].Rows[0][2].ToString();
@@ -2887,8 +2870,6 @@ namespace MimeRia
 
                 Adapter.Fill(PopulateData.Tables[0]);
                 conn.Close();
-
-                ResponseAction.Clear();
 
                 lblPrincipalNameDefinition.Content = PopulateData.Tables[0].Rows[0][1].ToString();
                 lblPrincipalContactDefinition.Content = PopulateData.Tables[0].Rows[0][2].ToString();
@@ -2922,8 +2903,6 @@ namespace MimeRia
 
                 Adapter.Fill(PopulateData.Tables[0]);
                 conn.Close();
-
-                ResponseAction.Clear();
 
                 lblPersonnelDesignationDefinition.Content = PopulateData.Tables[0].Rows[0][1].ToString();
                 lblPersonnelDepartmentDefinition.Content = PopulateData.Tables[0].Rows[0][2].ToString();

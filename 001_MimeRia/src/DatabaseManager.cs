@@ -69,6 +69,7 @@ namespace MimeRia
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message.ToString());
+                return;
             }
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Title = "Asraya - Save your CSV file";
@@ -109,6 +110,7 @@ namespace MimeRia
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message.ToString());
+                return;
             }
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Title = "Asraya - Save your CSV file";
@@ -149,6 +151,7 @@ namespace MimeRia
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message.ToString());
+                return;
             }
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Title = "Asraya - Save your CSV file";
@@ -189,6 +192,7 @@ namespace MimeRia
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message.ToString());
+                return;
             }
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Title = "Asraya - Save your CSV file";
@@ -229,6 +233,7 @@ namespace MimeRia
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message.ToString());
+                return;
             }
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Title = "Asraya - Save your CSV file";
@@ -269,6 +274,7 @@ namespace MimeRia
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message.ToString());
+                return;
             }
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Title = "Asraya - Save your CSV file";
@@ -316,7 +322,8 @@ namespace MimeRia
                     {
                         if (!Convert.IsDBNull(row[i]))
                         {
-                            wr.Write(row[i].ToString());
+                            string value = row[i].ToString();
+                            wr.Write(value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0 ? "\"" + value.Replace("\"", "\"\"") + "\"" : value);
                         }
                         if (i < iColCount - 1)
                         {
@@ -420,7 +427,8 @@ namespace MimeRia
                         string priority = row.Row.ItemArray[5].ToString();
                         string manby = row.Row.ItemArray[6].ToString();
                         DateTime issuedate = System.Convert.ToDateTime(row.Row.ItemArray[7].ToString());
-                        DateTime closeddate = System.Convert.ToDateTime(row.Row.ItemArray[8].ToString());
+                        //an issue not yet addressed may come with no date; it then takes the pending date
+                        DateTime closeddate = row.Row.ItemArray[8].ToString() == "" ? new DateTime(1753, 12, 1, 12, 0, 0) : System.Convert.ToDateTime(row.Row.ItemArray[8].ToString());
                         //datatable search selcted from db
                         string selectQuery = "SELECT * FROM " + TableName + " WHERE IssueNo =@no";
                         //insert data
@@ -832,7 +840,6 @@ namespace MimeRia
         //convert csv into database - Responses
         public void DataUpdateResponse(System.Windows.Controls.DataGrid dgSearch, System.Windows.Controls.ListBox lbStatus, System.Windows.Controls.ProgressBar pbBar)
         {
-            int intidfordata = System.Convert.ToInt32(System.DateTime.Now.ToString("mmssffff"));
             lbStatus.Items.Add("Beginning Process... at " + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm"));
             lbStatus.Items.Add("Clearing Search Values... at " + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm"));
             pbBar.Minimum = 0;
@@ -883,7 +890,6 @@ namespace MimeRia
                 foreach (DataRowView row in dgSearch.Items)
                 {
                     pbBar.Value = pbBar.Value + 1;
-                    int id = intidfordata++;
 
                     if (row.Row.ItemArray[0].ToString() != "")
                     {
@@ -897,7 +903,7 @@ namespace MimeRia
 
                         string selectQuery = "SELECT * FROM " + TableResponse + " WHERE No =@no";
                         //insert data
-                        string insertQuery = "INSERT into " + TableResponse + " VALUES (@id,@isno,@act,@manby,@isdate)";
+                        string insertQuery = "INSERT into " + TableResponse + " VALUES (@no,@isno,@act,@manby,@isdate)";
                         //update data
                         string updateQuery = "UPDATE " + TableResponse + " SET IssueNo=@isno, Action=@act, ManagedBy=@manby, ActionDate=@isdate WHERE No =@no";
                         using (SQLiteConnection m_dbConnection2 = new SQLiteConnection(ConnectionStringFinal))
@@ -905,8 +911,7 @@ namespace MimeRia
                             SQLiteCommand command = new SQLiteCommand(selectQuery, m_dbConnection2);
                             SQLiteCommand insert = new SQLiteCommand(insertQuery, m_dbConnection2);
                             SQLiteCommand update = new SQLiteCommand(updateQuery, m_dbConnection2);
-                            AddParameter("@no", no.ToString(), command, update);
-                            AddParameter("@id", id.ToString(), insert);
+                            AddParameter("@no", no.ToString(), command, insert, update);
                             AddParameter("@isno", isno, insert, update);
                             AddParameter("@act", act, insert, update);
                             AddParameter("@manby", manby, insert, update);
@@ -1016,16 +1021,16 @@ namespace MimeRia
         public static System.Data.DataTable ConvertCSVtoDataTable(string strFilePath)
         {
             System.Data.DataTable dt = new System.Data.DataTable();
-            using (System.IO.StreamReader sr = new System.IO.StreamReader(strFilePath))
+            using (Microsoft.VisualBasic.FileIO.TextFieldParser sr = new Microsoft.VisualBasic.FileIO.TextFieldParser(strFilePath) { Delimiters = new[] { "," }, TrimWhiteSpace = false })
             {
-                string[] headers = sr.ReadLine().Split(',');
+                string[] headers = sr.ReadFields();
                 foreach (string header in headers)
                 {
                     dt.Columns.Add(header);
                 }
-                while (!sr.EndOfStream)
+                while (!sr.EndOfData)
                 {
-                    string[] rows = sr.ReadLine().Split(',');
+                    string[] rows = sr.ReadFields();
                     System.Data.DataRow dr = dt.NewRow();
                     for (int i = 0; i < headers.Length; i++)
                     {

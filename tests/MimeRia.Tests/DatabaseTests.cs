@@ -68,12 +68,20 @@ namespace MimeRia.Tests
         }
 
         [Fact]
-        public void ResponseRankingsShowDotsWhileNoResponseIsLogged()
+        public void StatisticsShowDotsAndNoAverageOnAFreshDatabase()
         {
             Execute("DELETE FROM IssueResponses");
+            Execute("DELETE FROM IssueTable");
 
-            Assert.Equal("...", database.GetMostFrequentIssueinResponse());
-            Assert.Equal("...", database.GetLeastFrequentIssueinResponse());
+            Assert.Equal(0.0, database.GetAverageResolutionDays());
+            Assert.All(new Func<string>[]
+            {
+                database.GetMostFrequentIssueinResponse, database.GetLeastFrequentIssueinResponse, database.GetMostRecentIssue,
+                database.GetMostFrequentRequester, database.GetLeastFrequentRequester, database.GetMostFrequentPriority,
+                database.GetLeastFrequentPriority, database.GetMostAssistanceRequestFrom, database.GetLeastAssistanceRequestFrom,
+                database.GetMostActivePersonnel, database.GetLeastActivePersonnel, database.GetMostProblematicProduct,
+                database.GetLeastProblematicProduct,
+            }, ranking => Assert.Equal("...", ranking()));
         }
 
         [Fact]
