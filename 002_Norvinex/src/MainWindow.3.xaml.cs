@@ -6,7 +6,7 @@
  * Datasource.GetEscalationCount once per reference in list order, and stores the finished
  * SeriesCollection in PieColls. It then assigns that collection to the chart and points the
  * window's DataContext at the window itself. PieColls is the state shared between the build step
- * and the chart, and it is overwritten only when a branch matches. Both methods write to WPF
+ * and the chart, and every call overwrites it. Both methods write to WPF
  * controls, so they must run on the window's dispatcher thread.
  */
 using System.Collections.Generic;
@@ -30,7 +30,7 @@ namespace Norvinex
         /// reused or merged. References must not be null: its Count is read before anything else,
         /// so a null list throws NullReferenceException there. The list is only read, never
         /// modified or stored. Sizes 1 through 20 each have their own branch. Any other size,
-        /// including an empty list, falls through every test, so PieColls keeps its previous value.
+        /// including an empty list, gets one series a reference from the last branch's loop.
         /// </summary>
         public void ChartLoaderPriority(List<string> References)
         {
@@ -1933,16 +1933,16 @@ namespace Norvinex
             }
             else if (References.Count == 20)
             {
-                // Twenty slices, the longest list any branch handles. With equal counts each slice
-                // is 18 degrees. Counts 1 through 20 sum to 210, so the slice for 20 is 20/210,
+                // Twenty slices, the longest list written out slice by slice. With equal counts each
+                // slice is 18 degrees. Counts 1 through 20 sum to 210, so the slice for 20 is 20/210,
                 // about 9.5 percent (about 34.3 degrees), and the slice for 1 is 1/210, about 0.5
                 // percent (about 1.7 degrees).
                 PieColls = new SeriesCollection
             {
                 new PieSeries
                 {
-                    // This block makes twenty data source calls, the most of any branch, and all
-                    // of them finish before the chart changes. The calls run one by one with no
+                    // This block makes twenty data source calls, the most of any written-out branch,
+                    // and all of them finish before the chart changes. The calls run one by one with no
                     // batching. The time spent in the method therefore grows with the number of
                     // references.
                     Title = References[0],
@@ -2115,10 +2115,24 @@ namespace Norvinex
                 }
             };
             }
-            // Runs after every path through the chain, whether or not a branch matched. When a
-            // branch matched, the chart gets the collection just built. When none did (zero or
-            // more than twenty references), it is given whatever PieColls held before the call.
-            // Writing the control's Series directly means the chart picks up the new slices
+            else
+            {
+                PieColls = new SeriesCollection();
+                foreach (string Reference in References)
+                {
+                    PieColls.Add(new PieSeries
+                    {
+                        Title = Reference,
+                        Values = new ChartValues<ObservableValue>
+                        {
+                            new ObservableValue(Datasource.GetEscalationCount(Reference))
+                        },
+                        DataLabels = true
+                    });
+                }
+            }
+            // Runs after every path through the chain, and the chart gets the collection just
+            // built. Writing the control's Series directly means the chart picks up the new slices
             // without depending on any binding to PieColls.
             pcChart1.Series = PieColls;
             // Makes bindings in the window's markup resolve against the window object, so binding

@@ -308,8 +308,8 @@ namespace Norvinex
             {
                 Database SearchSource = new Database() ;
                 List<string> Data = new List<string>();
-                // Data[0] is used as the issue id; if the result list is empty, indexing it throws
-                // and the handler stops there without a message.
+                // Data[0] is used as the issue id; with no row selected, as after a press on the
+                // grid's blank area, the lookup throws and the handler stops there without a message.
                 Data = SearchSource.GetSingleRowSearchResult(dgSearch);
                 Datasource.PopulateResponse2(Data[0].ToString(), dgSearchFilterLogResults);
                 // Kept so the search upload, download and delete buttons act on this issue.

@@ -91,10 +91,10 @@ namespace Norvinex
                 int responselength = Datasource.GetTotalResponses();
                 TempiID = Datasource.GetAllIssueNumbers();
                 // Response-per-issue ratio in double arithmetic: 12 responses over 4 issue numbers
-                // gives 3; with no issues the division gives NaN or Infinity instead of throwing.
+                // gives 3; with no issues it is 0.
                 double iDlength = Convert.ToDouble(TempiID.Tables[0].Rows.Count);
                 double iResponselength = Convert.ToDouble(responselength);
-                double Products = iResponselength / iDlength;
+                double Products = iDlength > 0 ? iResponselength / iDlength : 0;
                 lblReportTotalIssues.Content = TempiID.Tables[0].Rows.Count.ToString();
                 lblReportTotalResponses.Content = responselength;
                 lblReportResponseperIssue.Content = Products;
@@ -285,6 +285,7 @@ namespace Norvinex
                 if (Form.GetType() == typeof(About))
                 {
                     obbOpen = true;
+                    break;
                 }
                 else
                 {
@@ -309,10 +310,10 @@ namespace Norvinex
             // The serial is built from seconds, minutes and four fraction digits, e.g.
             // 10:42:07.1234 gives "ISSUE07421234".
             lblSerialNumber.Content = "ISSUE" + DateTime.Now.ToString("ssmmffff");
-            // This date uses month-day-year order, while btnAutoGenerate_Click writes
-            // year-month-day; both must parse with Convert.ToDateTime when the issue is submitted.
-            lblReportDate.Content = DateTime.Now.ToString("MM-dd-yyyy HH:mm:ss");
-            lblDateofCompletion.Content = "12-13-1753 12:00:00";
+            // Year-month-day, as btnAutoGenerate_Click writes it, so Convert.ToDateTime parses both
+            // dates the same way under any culture when the issue is submitted.
+            lblReportDate.Content = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            lblDateofCompletion.Content = "1753-12-13 12:00:00";
 
 
 
@@ -413,9 +414,14 @@ namespace Norvinex
 
         private void btnSearchDate_Copy_Click(object sender, RoutedEventArgs e)
         {
+            // The search and the label read SelectedDate.Value for both pickers, so both need a
+            // date; frmMain_Loaded sets them to today, and the user may clear either.
+            if (dtStart.SelectedDate == null || dtEnd.SelectedDate == null)
+            {
+                MessageBox.Show("Please choose both dates prior to searching.", "Asraya", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                return;
+            }
             Database k = new Database();
-            // The label reads SelectedDate.Value for both pickers, so both need a date;
-            // frmMain_Loaded sets them to today.
             k.SearchDate(dgSearch, dtStart, dtEnd);
             lblEntryCount.Content = "Searched between Dates: '" + dtStart.SelectedDate.Value.ToString("yyyy-MM-dd") + "' and '" + dtEnd.SelectedDate.Value.ToString("yyyy-MM-dd") + "' Entries Yield: " + dgSearch.Items.Count.ToString();
         }

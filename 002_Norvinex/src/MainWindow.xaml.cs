@@ -1031,9 +1031,9 @@ namespace Norvinex
 
                     // The CSV text comes from the clipboard that the copy above filled.
                     string clipboardContent = (string)Clipboard.GetData(DataFormats.CommaSeparatedValue);
-                    // AppendAllText adds to the end of an existing file and creates the file when
-                    // it is missing.
-                    File.AppendAllText(Title2, clipboardContent, Encoding.UTF8);
+                    // WriteAllText replaces an existing file and creates the file when it is
+                    // missing.
+                    File.WriteAllText(Title2, clipboardContent, Encoding.UTF8);
                     // The saved file is then opened with whatever program the shell associates
                     // with .csv.
                     System.Diagnostics.Process.Start(Title2);
