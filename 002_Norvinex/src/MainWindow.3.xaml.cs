@@ -1,7 +1,7 @@
 /*
  * Builds a fresh set of LiveCharts pie series from a list of reference strings, one series per
  * reference, and hands that set to a pie chart. ChartLoaderProducts, at the end, fills pcChart2
- * from the products in a loop, one Datasource.GetClassificationCount a product, into PieColls2.
+ * from the products through PieSlices, one Datasource.GetClassificationCount a product, into PieColls2.
  * ChartLoaderPriority fills pcChart1. It picks a branch by the list's size, calls
  * Datasource.GetEscalationCount once per reference in list order, and stores the finished
  * SeriesCollection in PieColls. It then assigns that collection to the chart and points the
@@ -9,6 +9,7 @@
  * and the chart, and every call overwrites it. Both methods write to WPF
  * controls, so they must run on the window's dispatcher thread.
  */
+using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows;
@@ -30,7 +31,7 @@ namespace Norvinex
         /// reused or merged. References must not be null: its Count is read before anything else,
         /// so a null list throws NullReferenceException there. The list is only read, never
         /// modified or stored. Sizes 1 through 20 each have their own branch. Any other size,
-        /// including an empty list, gets one series a reference from the last branch's loop.
+        /// including an empty list, gets one series a reference from PieSlices, as the product pie does.
         /// </summary>
         public void ChartLoaderPriority(List<string> References)
         {
@@ -2117,19 +2118,7 @@ namespace Norvinex
             }
             else
             {
-                PieColls = new SeriesCollection();
-                foreach (string Reference in References)
-                {
-                    PieColls.Add(new PieSeries
-                    {
-                        Title = Reference,
-                        Values = new ChartValues<ObservableValue>
-                        {
-                            new ObservableValue(Datasource.GetEscalationCount(Reference))
-                        },
-                        DataLabels = true
-                    });
-                }
+                PieColls = PieSlices(References, Datasource.GetEscalationCount);
             }
             // Runs after every path through the chain, and the chart gets the collection just
             // built. Writing the control's Series directly means the chart picks up the new slices
@@ -2150,20 +2139,29 @@ namespace Norvinex
         /// </summary>
         public void ChartLoaderProducts(List<string> References)
         {
-            PieColls2 = new SeriesCollection();
+            PieColls2 = PieSlices(References, Datasource.GetClassificationCount);
+            pcChart2.Series = PieColls2;
+        }
+
+        /// <summary>
+        /// One series a reference, titled with it and holding its count, in list order.
+        /// </summary>
+        private SeriesCollection PieSlices(List<string> References, Func<string, int> Count)
+        {
+            SeriesCollection Slices = new SeriesCollection();
             foreach (string Reference in References)
             {
-                PieColls2.Add(new PieSeries
+                Slices.Add(new PieSeries
                 {
                     Title = Reference,
                     Values = new ChartValues<ObservableValue>
                     {
-                        new ObservableValue(Datasource.GetClassificationCount(Reference))
+                        new ObservableValue(Count(Reference))
                     },
                     DataLabels = true
                 });
             }
-            pcChart2.Series = PieColls2;
+            return Slices;
         }
     }
 }
