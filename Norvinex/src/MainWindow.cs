@@ -40,9 +40,6 @@ namespace Norvinex
     using Path = System.IO.Path;
     using static MimeRia.Database;
 
-    /// <summary>
-    /// MainWindow.xaml 的互動邏輯
-    /// </summary>
     public partial class MainWindow : Window
     {
         /// <summary>

@@ -13,9 +13,6 @@ using System.Windows;
 
 namespace Norvinex
 {
-    /// <summary>
-    /// Interaction logic for MainWindow.xaml
-    /// </summary>
     public partial class MainWindow : Window
     {
         #region[Context Menus]

@@ -21,9 +21,6 @@ using LiveCharts.Wpf;
 
 namespace Norvinex
 {
-    /// <summary>
-    /// Interaction logic for MainWindow.xaml
-    /// </summary>
     public partial class MainWindow : Window
     {
         /// <summary>

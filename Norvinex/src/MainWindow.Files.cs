@@ -22,9 +22,6 @@ using System.Diagnostics;
 
 namespace Norvinex
 {
-    /// <summary>
-    /// Interaction logic for MainWindow.xaml
-    /// </summary>
     public partial class MainWindow : Window
     {
         /// <summary>

@@ -29,9 +29,6 @@ using System.Windows.Controls.Primitives;
 
 namespace Norvinex
 {
-    /// <summary>
-    /// Interaction logic for MainWindow.xaml
-    /// </summary>
     public partial class MainWindow : Window
     {
         #region Event Preview Key Down
