@@ -1,13 +1,13 @@
 /*
  * Builds a fresh set of LiveCharts pie series from a list of reference strings, one series per
- * reference, and hands that set to a pie chart. ChartLoaderProducts, at the end, fills pcChart2
- * from the products through PieSlices, one Datasource.GetClassificationCount a product, into PieColls2.
- * ChartLoaderPriority fills pcChart1. It picks a branch by the list's size, calls
- * Datasource.GetEscalationCount once per reference in list order, and stores the finished
- * SeriesCollection in PieColls. It then assigns that collection to the chart and points the
- * window's DataContext at the window itself. PieColls is the state shared between the build step
- * and the chart, and every call overwrites it. Both methods write to WPF
- * controls, so they must run on the window's dispatcher thread.
+ * reference, and hands that set to a pie chart. ChartLoaderProducts, at the end, fills pcProducts
+ * from the products through PieSlices, one Datasource.GetClassificationCount a product, into
+ * PieCollsProducts. ChartLoaderPriority fills pcPriority. It picks a branch by the list's size,
+ * calls Datasource.GetEscalationCount once per reference in list order, and stores the finished
+ * SeriesCollection in PieCollsPriority. It then assigns that collection to the chart and points the
+ * window's DataContext at the window itself. PieCollsPriority is the state shared between the build
+ * step and the chart, and every call overwrites it. Both methods write to WPF controls, so they
+ * must run on the window's dispatcher thread.
  */
 using System;
 using System.Collections.Generic;
@@ -40,11 +40,11 @@ namespace Norvinex
             if (References.Count == 1)
             {
                 // The right-hand side is one complete collection initializer, so every series and
-                // every data source call is finished before PieColls is written. If
+                // every data source call is finished before PieCollsPriority is written. If
                 // GetEscalationCount throws for any reference, the assignment never happens and
                 // the exception leaves the method. In that case this call changes none of
-                // PieColls, pcChart1.Series or DataContext.
-                PieColls = new SeriesCollection
+                // PieCollsPriority, pcPriority.Series or DataContext.
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -68,7 +68,7 @@ namespace Norvinex
                 // For counts 3 and 1 the sum is 4, so the first slice is 3/4 = 75 percent (270
                 // degrees) and the second is 1/4 = 25 percent (90 degrees). Equal counts such as 5
                 // and 5 split the circle into two 180 degree halves.
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -100,7 +100,7 @@ namespace Norvinex
                 // Three slices. Counts 6, 3 and 1, for example, sum to 10, giving shares of 60, 30
                 // and 10 percent, which are 216, 108 and 36 degrees. The three angles always add
                 // back to 360, because each one is its count divided by the same total.
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -140,7 +140,7 @@ namespace Norvinex
                 // is 5/20 = 25 percent, a 90 degree quarter. If one count rises to 10 the total
                 // becomes 25. That slice then grows to 40 percent (144 degrees), while each of the
                 // other three shrinks to 20 percent (72 degrees).
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -189,7 +189,7 @@ namespace Norvinex
                 // 144, 108, 72, 36 and 0 degrees. A reference whose count is 0 still gets a
                 // series, a title and a position among the series. Its slice, however, covers no
                 // part of the circle.
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -246,7 +246,7 @@ namespace Norvinex
                 // the circle or 60 degrees. Doubling every count to 4 leaves the angles unchanged,
                 // because only each count's share of the total sets an angle. The labels, though,
                 // change from 2 to 4.
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -309,11 +309,11 @@ namespace Norvinex
             else if (References.Count == 7)
             {
                 // Seven slices. Assigning a new SeriesCollection replaces the reference held in
-                // PieColls; the collection from the previous call is not cleared or edited, just
+                // PieCollsPriority; the collection from the previous call is not cleared or edited, just
                 // no longer held there. For counts 7, 6, 5, 4, 3, 2 and 1 the sum is 28. The
                 // largest slice is 7/28 = 25 percent (90 degrees), and the smallest is 1/28, about
                 // 3.6 percent (about 12.9 degrees).
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -387,12 +387,12 @@ namespace Norvinex
                 // to 15. The first slice is 8/15, about 53.3 percent (192 degrees), and each of
                 // the other seven is 1/15, about 6.7 percent (24 degrees). The check 192 + 7 × 24
                 // = 360 confirms the shares fill the circle.
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
                     // GetEscalationCount is called synchronously on the thread that runs this
-                    // method. Because the method also writes pcChart1.Series and DataContext, that
+                    // method. Because the method also writes pcPriority.Series and DataContext, that
                     // thread must be the window's UI thread. All eight calls therefore finish one
                     // after another before the chart changes, and the window does not process
                     // input or repaint while they run.
@@ -471,7 +471,7 @@ namespace Norvinex
                 // reference, nine times here, and nothing is cached between calls. Calling the
                 // method again with the same list queries all nine again. Nine equal counts give
                 // slices of 360 / 9 = 40 degrees each.
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -563,7 +563,7 @@ namespace Norvinex
                 // Ten slices. Counts 1 through 10 sum to 55. The slice for 10 is 10/55, about 18.2
                 // percent or 65.5 degrees, and the slice for 1 is 1/55, about 1.8 percent or 6.5
                 // degrees. The slices keep the list's order and are not sorted by size.
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -663,7 +663,7 @@ namespace Norvinex
                 // large one covers 30/60 = 50 percent (180 degrees), and each small one covers
                 // 3/60 = 5 percent (18 degrees). Half the circle is therefore split into ten thin
                 // slices.
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -772,14 +772,14 @@ namespace Norvinex
                 // Twelve slices. With twelve equal counts each slice is 30 degrees. Now take
                 // eleven references at 1 and one at 13: the total is 24. The large slice is 13/24,
                 // about 54.2 percent (195 degrees), and each small one is 1/24 (15 degrees).
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
                     // The Count test for this branch and the index reads in its block are tied
                     // together: Count == 12 admits exactly indexes 0 to 11. References[11] is the
                     // last valid read. An index of 12 here would make List<T> throw
-                    // ArgumentOutOfRangeException, which would stop the method before PieColls is
+                    // ArgumentOutOfRangeException, which would stop the method before PieCollsPriority is
                     // set.
                     Title = References[0],
                     Values = new ChartValues<ObservableValue>
@@ -888,7 +888,7 @@ namespace Norvinex
                 // Thirteen slices. Counts 13, 12, and so on down to 1 sum to 91 (13 × 14 / 2). The
                 // first slice is 13/91, about 14.3 percent (about 51.4 degrees). The last slice is
                 // 1/91, about 1.1 percent (about 4.0 degrees).
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -1013,7 +1013,7 @@ namespace Norvinex
                 // Each 3 covers 3/28, about 10.7 percent (about 38.6 degrees), and each 1 covers
                 // 1/28, about 3.6 percent (about 12.9 degrees). Together the 3s take 21/28 = 75
                 // percent of the circle.
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -1146,7 +1146,7 @@ namespace Norvinex
                 // references at 2 each the total is 30, so every slice is 2/30 = 1/15 of the
                 // circle and every label reads 2. Each call on this path allocates fifteen new
                 // PieSeries, fifteen ChartValues and fifteen ObservableValue objects.
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -1288,7 +1288,7 @@ namespace Norvinex
                 // references at 1 and one at 45: the total is 60. The outlier covers 45/60 = 75
                 // percent (270 degrees), and the other fifteen share the remaining quarter at 6
                 // degrees each.
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -1437,7 +1437,7 @@ namespace Norvinex
                 // that is not a whole number of degrees. Take one reference at 17 and sixteen at
                 // 1: the total is 33. The first slice is then 17/33, about 51.5 percent (about
                 // 185.5 degrees), and each small one is about 10.9 degrees.
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -1594,14 +1594,14 @@ namespace Norvinex
                 // Eighteen slices, 20 degrees each when the counts are equal. Now let the counts
                 // alternate 2 and 1 across the eighteen references: the total is 27. Each 2 is
                 // 2/27, about 26.7 degrees, and each 1 is 1/27, about 13.3 degrees.
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
                     // No try or catch surrounds these eighteen calls. A failure in the data source
                     // for the last reference therefore discards the seventeen counts already read,
                     // along with the series built from them. Those results were held only inside
-                    // the unfinished initializer and never reached PieColls.
+                    // the unfinished initializer and never reached PieCollsPriority.
                     Title = References[0],
                     Values = new ChartValues<ObservableValue>
                     {
@@ -1760,7 +1760,7 @@ namespace Norvinex
                 // Nineteen slices. Equal counts give 360 / 19, about 18.9 degrees each. Take
                 // eighteen references at 1 and one at 2: the total is 20. The 2 covers 2/20 = 10
                 // percent (36 degrees), and each 1 covers 1/20 = 5 percent (18 degrees).
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -1935,7 +1935,7 @@ namespace Norvinex
                 // slice is 18 degrees. Counts 1 through 20 sum to 210, so the slice for 20 is 20/210,
                 // about 9.5 percent (about 34.3 degrees), and the slice for 1 is 1/210, about 0.5
                 // percent (about 1.7 degrees).
-                PieColls = new SeriesCollection
+                PieCollsPriority = new SeriesCollection
             {
                 new PieSeries
                 {
@@ -2115,12 +2115,12 @@ namespace Norvinex
             }
             else
             {
-                PieColls = PieSlices(References, Datasource.GetEscalationCount);
+                PieCollsPriority = PieSlices(References, Datasource.GetEscalationCount);
             }
             // Runs after every path through the chain, and the chart gets the collection just
             // built. Writing the control's Series directly means the chart picks up the new slices
-            // without depending on any binding to PieColls.
-            pcChart1.Series = PieColls;
+            // without depending on any binding to PieCollsPriority.
+            pcPriority.Series = PieCollsPriority;
             // Makes bindings in the window's markup resolve against the window object, so binding
             // paths name the window's own public properties. The first call sets this value. Later
             // calls assign the same object again, which WPF does not treat as a property change,
@@ -2136,8 +2136,8 @@ namespace Norvinex
         /// </summary>
         public void ChartLoaderProducts(List<string> References)
         {
-            PieColls2 = PieSlices(References, Datasource.GetClassificationCount);
-            pcChart2.Series = PieColls2;
+            PieCollsProducts = PieSlices(References, Datasource.GetClassificationCount);
+            pcProducts.Series = PieCollsProducts;
         }
 
         /// <summary>

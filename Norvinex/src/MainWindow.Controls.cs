@@ -85,7 +85,7 @@ namespace Norvinex
         /// Captioned View More, and its click runs btnViewMoreMain_Click; btnViewMore on the Filter
         /// Logs tab has a separate handler.
         /// </summary>
-        internal Button background = new Button { Content = "View More" };
+        internal Button btnViewMoreMain = new Button { Content = "View More" };
         internal Button btnViewCompleted = new Button { Content = "View Completed" };
         internal Button btnPending = new Button { Content = "Pending" };
         internal Button btnAddResponseMain = new Button { Content = "Add Response" };
@@ -104,7 +104,7 @@ namespace Norvinex
         internal DatePicker dtEnd = new DatePicker();
         internal Label lblEntryCount = new Label();
         internal Button btnExportCSV = new Button { Content = "Export CSV" };
-        internal Button btnSearchDate_Copy = new Button { Content = "Search Date" };
+        internal Button btnSearchDate = new Button { Content = "Search Date" };
         internal Button btnRemoveRows = new Button { Content = "Remove Rows" };
         internal Button btnClipboard = new Button { Content = "Clipboard" };
         internal Button btnClears = new Button { Content = "Clear" };
@@ -216,9 +216,9 @@ namespace Norvinex
         internal Button btnDownload = new Button { Content = "Download" };
         internal Button btnChangeStorage = new Button { Content = "Change Storage" };
         /// <summary>
-        /// Its click runs btnDelete_Click_1.
+        /// Its click runs btnDeleteFile_Click.
         /// </summary>
-        internal Button btnDelete = new Button { Content = "Delete" };
+        internal Button btnDeleteFile = new Button { Content = "Delete" };
         internal Button btnViewStorage = new Button { Content = "View Storage" };
 
         /// <summary>
@@ -240,11 +240,11 @@ namespace Norvinex
         internal Label lblMostFrequentPriority = new Label { Content = "..." };
         internal Label lblReportResponseperIssue = new Label { Content = "..." };
         internal Label lblMostActivePersonnel = new Label { Content = "..." };
-        internal Button btnShortCut1 = new Button { Content = "Shortcut 1" };
-        internal Button btnShortCut2 = new Button { Content = "Shortcut 2" };
+        internal Button btnSearchMostResponded = new Button { Content = "Shortcut 1" };
+        internal Button btnSearchLeastResponded = new Button { Content = "Shortcut 2" };
         internal CartesianChart brCharts = new CartesianChart { Width = 500, Height = 250 };
-        internal PieChart pcChart1 = new PieChart { Width = 300, Height = 250 };
-        internal PieChart pcChart2 = new PieChart { Width = 300, Height = 250 };
+        internal PieChart pcPriority = new PieChart { Width = 300, Height = 250 };
+        internal PieChart pcProducts = new PieChart { Width = 300, Height = 250 };
         internal Label lblLeastFrequentPriority = new Label { Content = "..." };
         internal Label lblLeastActivePersonnel = new Label { Content = "..." };
         internal Label lblMostAssistanceRequestFrom = new Label { Content = "..." };
@@ -272,7 +272,7 @@ namespace Norvinex
         /// throw. Handlers are attached first, then the grid context menu, then one
         /// CreateTabContent call per tab, then the tabs are added in display order. The four Option
         /// toolbar buttons are locals, reachable only through their handlers; Option 3 runs
-        /// Button_Click_3 and Option 4 runs Button_Click_2. The toolbar is added before the tab
+        /// btnExcel_Click and Option 4 runs btnCalculator_Click. The toolbar is added before the tab
         /// control so that the DockPanel's default last-child fill gives the tabs all remaining
         /// space.
         /// </summary>
@@ -296,7 +296,7 @@ namespace Norvinex
             mnuCopyIssueNo.Click += mnuCopyIssueNo_Click;
             mnuAddResponse.Click += mnuAddResponse_Click;
             btnVisitWebsite.Click += btnVisitWebsite_Click;
-            background.Click += btnViewMoreMain_Click;
+            btnViewMoreMain.Click += btnViewMoreMain_Click;
             btnViewCompleted.Click += btnViewCompleted_Click;
             btnPending.Click += btnPending_Click;
             btnAddResponseMain.Click += btnAddResponseMain_Click;
@@ -305,7 +305,7 @@ namespace Norvinex
             txtSearch.PreviewKeyDown += txtSearch_PreviewKeyDown;
             btnSearch.Click += btnSearch_Click;
             btnExportCSV.Click += btnExportCSV_Click;
-            btnSearchDate_Copy.Click += btnSearchDate_Copy_Click;
+            btnSearchDate.Click += btnSearchDate_Click;
             btnRemoveRows.Click += btnRemoveRows_Click;
             btnClipboard.Click += btnClipboard_Click;
             btnClears.Click += btnClears_Click;
@@ -358,11 +358,11 @@ namespace Norvinex
             btnUploadFile.Click += btnUploadFile_Click;
             btnDownload.Click += btnDownload_Click;
             btnChangeStorage.Click += btnChangeStorage_Click;
-            btnDelete.Click += btnDelete_Click_1;
+            btnDeleteFile.Click += btnDeleteFile_Click;
             btnViewStorage.Click += btnViewStorage_Click;
 
-            btnShortCut1.Click += btnShortCut1_Click;
-            btnShortCut2.Click += btnShortCut2_Click;
+            btnSearchMostResponded.Click += btnSearchMostResponded_Click;
+            btnSearchLeastResponded.Click += btnSearchLeastResponded_Click;
             btnDispMostRecent.Click += btnDispMostRecent_Click;
             btnExportStatistics.Click += btnExportStatistics_Click;
 
@@ -384,11 +384,11 @@ namespace Norvinex
                 lblRequesterSupervisorDefinitions, lblPrincipalNameDefinition, lblPrincipalContactDefinition,
                 lblPrincipalWebsiteDefinition, lblPrincipalEmailDefinition, lblPersonnelDesignationDefinition,
                 lblPersonnelDepartmentDefinition, lblPersonnelSupervisorDefinition, lblPriority, btnDeleteIssue,
-                dbPending, dgResponseFilter, btnVisitWebsite, background, btnViewCompleted, btnPending,
+                dbPending, dgResponseFilter, btnVisitWebsite, btnViewMoreMain, btnViewCompleted, btnPending,
                 btnAddResponseMain, btnUseRequester, lblCases, lblTime);
 
             tbFilterLogs.Content = CreateTabContent(
-                txtSearch, btnSearch, dtStart, dtEnd, lblEntryCount, btnExportCSV, btnSearchDate_Copy,
+                txtSearch, btnSearch, dtStart, dtEnd, lblEntryCount, btnExportCSV, btnSearchDate,
                 btnRemoveRows, btnClipboard, btnClears, dgSearch, dgSearchFilterLogResults, btnSearchPending,
                 btnSearchComplete, btnExportResponses, lbFilesSearch, btnSearchUpload, btnSearchDownload,
                 btnSearchDelete, btnViewMore, btnIssueResponses);
@@ -415,14 +415,14 @@ namespace Norvinex
             tbResponses.Content = CreateTabContent(
                 cbIssues, btnLoadResponses, dbResponse, txtActionResponse, cbResponsePersonnel, btnAddResponse,
                 btnRemoveSingleAction, btnRemoveActionAll, lbFiles, btnUploadFile, btnDownload, btnChangeStorage,
-                btnDelete, btnViewStorage);
+                btnDeleteFile, btnViewStorage);
 
             tbGraphs.Content = CreateTabContent(
                 lblReportTotalIssues, lblReportTotalResponses, lblReportCompletedIssues, lblReportPendingIssuesCount,
                 lblAverageResolutioninDays, lblMostRecentIssue, lblMostRespondedIssue, lblLeastResponsesIssue,
                 lblMostProblematicProduct, lblLeastProblematicProduct, lblMostFrequentRequester,
                 lblLeastFrequentRequester, lblMostFrequentPriority, lblReportResponseperIssue,
-                lblMostActivePersonnel, btnShortCut1, btnShortCut2, brCharts, pcChart1, pcChart2,
+                lblMostActivePersonnel, btnSearchMostResponded, btnSearchLeastResponded, brCharts, pcPriority, pcProducts,
                 lblLeastFrequentPriority, lblLeastActivePersonnel, lblMostAssistanceRequestFrom,
                 lblLeastAssistanceRequestFrom, btnDispMostRecent, btnExportStatistics);
 
@@ -433,21 +433,21 @@ namespace Norvinex
             tbTab.Items.Add(tbResponses);
             tbTab.Items.Add(tbGraphs);
 
-            var toolButton1 = new Button { Content = "Option 1" };
-            toolButton1.Click += Button_Click;
-            var toolButton2 = new Button { Content = "Option 2" };
-            toolButton2.Click += Button_Click_1;
-            var toolButton3 = new Button { Content = "Option 3" };
-            toolButton3.Click += Button_Click_3;
-            var toolButton4 = new Button { Content = "Option 4" };
-            toolButton4.Click += Button_Click_2;
+            var btnNotepad = new Button { Content = "Option 1" };
+            btnNotepad.Click += btnNotepad_Click;
+            var btnWord = new Button { Content = "Option 2" };
+            btnWord.Click += btnWord_Click;
+            var btnExcel = new Button { Content = "Option 3" };
+            btnExcel.Click += btnExcel_Click;
+            var btnCalculator = new Button { Content = "Option 4" };
+            btnCalculator.Click += btnCalculator_Click;
 
             ToolBarMain.Items.Add(btnLog);
             ToolBarMain.Items.Add(btnAbout);
-            ToolBarMain.Items.Add(toolButton1);
-            ToolBarMain.Items.Add(toolButton2);
-            ToolBarMain.Items.Add(toolButton3);
-            ToolBarMain.Items.Add(toolButton4);
+            ToolBarMain.Items.Add(btnNotepad);
+            ToolBarMain.Items.Add(btnWord);
+            ToolBarMain.Items.Add(btnExcel);
+            ToolBarMain.Items.Add(btnCalculator);
             ToolBarMain.Items.Add(btnWebsite);
             ToolBarMain.Items.Add(btnMinimize);
             ToolBarMain.Items.Add(btnExit);

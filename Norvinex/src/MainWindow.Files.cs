@@ -167,7 +167,7 @@ namespace Norvinex
                 MessageBox.Show(error.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
-        private void btnDelete_Click_1(object sender, RoutedEventArgs e)
+        private void btnDeleteFile_Click(object sender, RoutedEventArgs e)
         {
             try
             {

@@ -34,7 +34,7 @@ namespace Norvinex
         #region Event Preview Key Down
 
         //Event: User clicks a shortcut to MS Word
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void btnWord_Click(object sender, RoutedEventArgs e)
         {
             // Process.Start with a bare program name lets the Windows shell look it up; when
             // nothing is registered under that name the call throws, and the catch turns that into
@@ -50,7 +50,7 @@ namespace Norvinex
         }
 
         //Event: User clicks a shortcut to MS Calc
-        private void Button_Click_2(object sender, RoutedEventArgs e)
+        private void btnCalculator_Click(object sender, RoutedEventArgs e)
         {
             //This event performs a command that starts Microsoft Calculator
             try
@@ -66,7 +66,7 @@ namespace Norvinex
         }
 
         //Event performs a shortcut to MS Excel
-        private void Button_Click_3(object sender, RoutedEventArgs e)
+        private void btnExcel_Click(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -1045,7 +1045,7 @@ namespace Norvinex
 
         }
 
-        private void btnShortCut1_Click(object sender, RoutedEventArgs e)
+        private void btnSearchMostResponded_Click(object sender, RoutedEventArgs e)
         {
             Database datab = new Database();
             // The most-responded issue label becomes the search term. If it reads "X" and three
@@ -1057,7 +1057,7 @@ namespace Norvinex
             tbFilterLogs.IsSelected = true;
         }
 
-        private void btnShortCut2_Click(object sender, RoutedEventArgs e)
+        private void btnSearchLeastResponded_Click(object sender, RoutedEventArgs e)
         {
             Database datab = new Database();
             // Same flow as the first shortcut, using the least-responded issue label.

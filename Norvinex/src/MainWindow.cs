@@ -70,8 +70,8 @@ namespace Norvinex
             lblTime.Content = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
         }
         public SeriesCollection SeriesCollection { get; set; }
-        public SeriesCollection PieColls { get; set; }
-        public SeriesCollection PieColls2 { get; set; }
+        public SeriesCollection PieCollsPriority { get; set; }
+        public SeriesCollection PieCollsProducts { get; set; }
         public string[] Labels { get; set; }
         public Func<double, string> Formatter { get; set; }
         public Func<ChartPoint, string> PointLabel { get; set; }
@@ -409,7 +409,7 @@ namespace Norvinex
 
         }
 
-        private void btnSearchDate_Copy_Click(object sender, RoutedEventArgs e)
+        private void btnSearchDate_Click(object sender, RoutedEventArgs e)
         {
             // The search and the label read SelectedDate.Value for both pickers, so both need a
             // date; frmMain_Loaded sets them to today, and the user may clear either.
@@ -578,7 +578,7 @@ namespace Norvinex
         /// Starts Notepad through the shell; if that fails, a message box is shown instead of the
         /// exception.
         /// </summary>
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void btnNotepad_Click(object sender, RoutedEventArgs e)
         {
             try
             {
