@@ -223,7 +223,7 @@ namespace MimeRia
                 }
             }catch(Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Hand);
+                MessageBox.Show(ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
             
         }
@@ -260,7 +260,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Hand);
+                MessageBox.Show(ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
 
         }
@@ -274,13 +274,13 @@ namespace MimeRia
                 DirectoryInfo AsrayaDirectory7 = new DirectoryInfo(local2);
                 foreach (FileInfo fi in AsrayaDirectory7.GetFiles())
                 {
-                    Lister.Items.Add(fi.Name.ToString());
+                    Lister.Items.Add(fi.Name);
                 }
 
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Hand);
+                MessageBox.Show(ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
 
         }
@@ -312,7 +312,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Hand);
+                MessageBox.Show(ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
 
         }
@@ -338,7 +338,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Hand);
+                MessageBox.Show(ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
         }
 
@@ -363,7 +363,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Hand);
+                MessageBox.Show(ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
 
         }
@@ -382,7 +382,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Hand);
+                MessageBox.Show(ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
         }
 
@@ -460,14 +460,14 @@ namespace MimeRia
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("There was an error: " + ex.Message.ToString());
+                        MessageBox.Show("There was an error: " + ex.Message);
                     }
 
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show("There was an error creating primary database: " + ex.Message.ToString());
-                    Clipboard.SetText(ex.Message.ToString());
+                    MessageBox.Show("There was an error creating primary database: " + ex.Message);
+                    Clipboard.SetText(ex.Message);
                 }
 
             }
@@ -494,8 +494,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Error truncating data: " + ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show("Error truncating data: " + ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
 
         }
@@ -520,8 +520,8 @@ namespace MimeRia
             }
             catch(Exception ex)
             {
-                MessageBox.Show("Error truncating data: " + ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show("Error truncating data: " + ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
         }
 
@@ -554,8 +554,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Error inserting data: " + ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show("Error inserting data: " + ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
 
         }
@@ -588,8 +588,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Error inserting data: " + ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show("Error inserting data: " + ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
 
         }
@@ -618,8 +618,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Error inserting data: " + ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show("Error inserting data: " + ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
         }
 
@@ -645,8 +645,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Error inserting data: " + ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show("Error inserting data: " + ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
         }
 
@@ -673,8 +673,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Error inserting data: " + ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show("Error inserting data: " + ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
         }
 
@@ -703,8 +703,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Error inserting data: " + ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show("Error inserting data: " + ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
         }
 
@@ -731,8 +731,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Error updating data: " + ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show("Error updating data: " + ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
         }
 
@@ -763,8 +763,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Error updating data: " + ex.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show("Error updating data: " + ex.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
         }
 
@@ -790,8 +790,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show(ex.Message, "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
 
         }
@@ -816,8 +816,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show(ex.Message, "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
 
             try
@@ -837,8 +837,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show(ex.Message, "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
                 return;
             }
 
@@ -867,8 +867,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show(ex.Message, "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
         }
 
@@ -894,8 +894,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show(ex.Message, "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
         }
 
@@ -921,8 +921,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show(ex.Message, "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
         }
 
@@ -948,8 +948,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show(ex.Message, "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
 
         }
@@ -976,8 +976,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show(ex.Message, "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
 
         }
@@ -987,7 +987,7 @@ namespace MimeRia
             try
             {
                 int GetSelectedIndex = grids.SelectedIndex;
-                IssueNo = SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueNumber.ToString();                
+                IssueNo = SearchResult.ElementAt(GetSelectedIndex).IssueNumber;                
 
                 string cmdString = null;
 
@@ -1008,8 +1008,8 @@ namespace MimeRia
             }
             catch(Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show(ex.Message, "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
            
             
@@ -1020,7 +1020,7 @@ namespace MimeRia
             try
             {
                 int GetSelectedIndex = grids.SelectedIndex;
-                if (GetSelectedIndex >= 0) IssueNo = SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueNumber.ToString();
+                if (GetSelectedIndex >= 0) IssueNo = SearchResult.ElementAt(GetSelectedIndex).IssueNumber;
                 
                 for (int i = lbItems.Items.Count - 1; i >= 0; i--)
                 {
@@ -1046,7 +1046,7 @@ namespace MimeRia
                 {
                     foreach (Searched item in SearchResult.ToList())
                     {
-                        if (item.IssueNumber.ToString() == lbItems.Items[i].ToString())
+                        if (item.IssueNumber == lbItems.Items[i].ToString())
                         {
                             SearchResult.Remove(item);
                         }
@@ -1058,8 +1058,8 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
-                Clipboard.SetText(ex.Message.ToString());
+                MessageBox.Show(ex.Message, "Asraya deleting issue", MessageBoxButton.OK, MessageBoxImage.Warning);
+                Clipboard.SetText(ex.Message);
             }
 
         }
@@ -1095,7 +1095,7 @@ namespace MimeRia
             {
                 foreach (Searched item in SearchResult.ToList())
                 {
-                    if (item.IssueNumber.ToString() == lbItems.Items[i].ToString())
+                    if (item.IssueNumber == lbItems.Items[i].ToString())
                     {
                         SearchResult.Remove(item);
                     }
@@ -1115,7 +1115,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
 
         }
@@ -1126,7 +1126,7 @@ namespace MimeRia
 
             int GetSelectedIndex = Grids.SelectedIndex;
 
-            valReturn = Convert.ToInt32(ResponseAction.ElementAt(Convert.ToInt32(GetSelectedIndex)).No);
+            valReturn = ResponseAction.ElementAt(GetSelectedIndex).No;
 
             return valReturn;
         }
@@ -1468,7 +1468,7 @@ namespace MimeRia
 
             int GetSelectedIndex = Grids.SelectedIndex;
 
-            FinalIssueID = ResponseAction.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueNo.ToString();
+            FinalIssueID = ResponseAction.ElementAt(GetSelectedIndex).IssueNo;
 
             return FinalIssueID;
         }
@@ -1479,7 +1479,7 @@ namespace MimeRia
 
             int GetSelectedIndex = Grids.SelectedIndex;
 
-            FinalIssueID = SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueNumber.ToString();
+            FinalIssueID = SearchResult.ElementAt(GetSelectedIndex).IssueNumber;
 
             return FinalIssueID;
 
@@ -1491,7 +1491,7 @@ namespace MimeRia
 
             int GetSelectedIndex = Grids.SelectedIndex;
 
-            FinalIssueID = PersonnelDeclarations.ElementAt(Convert.ToInt32(GetSelectedIndex)).Name.ToString();
+            FinalIssueID = PersonnelDeclarations.ElementAt(GetSelectedIndex).Name;
 
             return FinalIssueID;
 
@@ -1503,7 +1503,7 @@ namespace MimeRia
 
             int GetSelectedIndex = Grids.SelectedIndex;
 
-            FinalIssueID = Priority.ElementAt(Convert.ToInt32(GetSelectedIndex)).EscalationLevel.ToString();
+            FinalIssueID = Priority.ElementAt(GetSelectedIndex).EscalationLevel;
 
             return FinalIssueID;
 
@@ -1515,7 +1515,7 @@ namespace MimeRia
 
             int GetSelectedIndex = Grids.SelectedIndex;
 
-            FinalIssueID = Requester.ElementAt(Convert.ToInt32(GetSelectedIndex)).RequesterOrganizations.ToString();
+            FinalIssueID = Requester.ElementAt(GetSelectedIndex).RequesterOrganizations;
 
             return FinalIssueID;
 
@@ -1527,7 +1527,7 @@ namespace MimeRia
 
             int GetSelectedIndex = Grids.SelectedIndex;
 
-            FinalIssueID = Product.ElementAt(Convert.ToInt32(GetSelectedIndex)).Products.ToString();
+            FinalIssueID = Product.ElementAt(GetSelectedIndex).Products;
 
             return FinalIssueID;
 
@@ -1539,8 +1539,8 @@ namespace MimeRia
 
             Searched SelectedRow = (Searched)Grids.SelectedItem;
 
-            ReturnList.Add(SelectedRow.Priority.ToString());
-            ReturnList.Add(SelectedRow.Managedby.ToString());
+            ReturnList.Add(SelectedRow.Priority);
+            ReturnList.Add(SelectedRow.Managedby);
 
             return ReturnList;
         }
@@ -1551,11 +1551,11 @@ namespace MimeRia
 
             Searched SelectedRow = (Searched)Grids.SelectedItem;
 
-            ReturnList.Add(SelectedRow.IssueNumber.ToString());
-            ReturnList.Add(SelectedRow.IssueRequester.ToString());
-            ReturnList.Add(SelectedRow.IssueOrganization.ToString());
-            ReturnList.Add(SelectedRow.Product.ToString());
-            ReturnList.Add(SelectedRow.IssueDescription.ToString());
+            ReturnList.Add(SelectedRow.IssueNumber);
+            ReturnList.Add(SelectedRow.IssueRequester);
+            ReturnList.Add(SelectedRow.IssueOrganization);
+            ReturnList.Add(SelectedRow.Product);
+            ReturnList.Add(SelectedRow.IssueDescription);
             ReturnList.Add(SelectedRow.IssueDate.ToString());
             ReturnList.Add(SelectedRow.IssueResolution.ToString());
 
@@ -1601,7 +1601,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            ReturnList = Convert.ToInt32(PopulateData.Tables[0].Rows.Count);
+            ReturnList = PopulateData.Tables[0].Rows.Count;
 
             return ReturnList;
         }
@@ -1624,7 +1624,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            ReturnList = Convert.ToInt32(PopulateData.Tables[0].Rows.Count);
+            ReturnList = PopulateData.Tables[0].Rows.Count;
 
             return ReturnList;
         }
@@ -1647,7 +1647,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            ReturnList = Convert.ToInt32(PopulateData.Tables[0].Rows.Count);
+            ReturnList = PopulateData.Tables[0].Rows.Count;
 
             return ReturnList;
         }
@@ -1669,7 +1669,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            ReturnList = Convert.ToInt32(PopulateData.Tables[0].Rows.Count);
+            ReturnList = PopulateData.Tables[0].Rows.Count;
 
             return ReturnList;
         }
@@ -1718,7 +1718,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            ReturnList = Convert.ToInt32(PopulateData.Tables[0].Rows.Count);
+            ReturnList = PopulateData.Tables[0].Rows.Count;
 
             return ReturnList;
         }
@@ -1821,7 +1821,7 @@ namespace MimeRia
             {
 
                 int GetSelectedIndex = Grids.SelectedIndex;
-                string IssueNumber = SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueNumber.ToString();
+                string IssueNumber = SearchResult.ElementAt(GetSelectedIndex).IssueNumber;
 
                 if (lbItems.Items.Contains(IssueNumber))
                 {
@@ -1835,7 +1835,7 @@ namespace MimeRia
             }
             catch(Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
 
 
@@ -1847,12 +1847,12 @@ namespace MimeRia
             {
 
                 int GetSelectedIndex = Grids.SelectedIndex;
-                string IssueNumber = SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueNumber.ToString();
-                string Requester = SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueRequester.ToString();
-                string Organization = SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueOrganization.ToString();
-                string Product = SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).Product.ToString();
-                string IssueDescription = SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueDescription.ToString();
-                string IssueDate = SearchResult.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueDate.ToString();
+                string IssueNumber = SearchResult.ElementAt(GetSelectedIndex).IssueNumber;
+                string Requester = SearchResult.ElementAt(GetSelectedIndex).IssueRequester;
+                string Organization = SearchResult.ElementAt(GetSelectedIndex).IssueOrganization;
+                string Product = SearchResult.ElementAt(GetSelectedIndex).Product;
+                string IssueDescription = SearchResult.ElementAt(GetSelectedIndex).IssueDescription;
+                string IssueDate = SearchResult.ElementAt(GetSelectedIndex).IssueDate.ToString();
 
                 MessageBox.Show("Further Details of Issue: " + IssueNumber + Environment.NewLine + "Name of Requester: " + Requester + Environment.NewLine  + "Requester Organization: " + Organization + Environment.NewLine + "Classification of ICT Issue: " + Product + Environment.NewLine + Environment.NewLine + "Further Description of Issue: " + IssueDescription + Environment.NewLine + Environment.NewLine + "Date of Reporting: " + IssueDate + Environment.NewLine + Environment.NewLine + "**** END ****" + Environment.NewLine + Environment.NewLine + "Details copied to memory");
 
@@ -1861,7 +1861,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
 
            
@@ -1873,12 +1873,12 @@ namespace MimeRia
             {
 
                 int GetSelectedIndex = Grids.SelectedIndex;
-                string IssueNumber = SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueNumber.ToString();
-                string Requester = SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueRequester.ToString();
-                string Organization = SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueOrganization.ToString();
-                string Product = SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).Product.ToString();
-                string IssueDescription = SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueDescription.ToString();
-                string IssueDate = SearchedPending.ElementAt(Convert.ToInt32(GetSelectedIndex)).IssueDate.ToString();
+                string IssueNumber = SearchedPending.ElementAt(GetSelectedIndex).IssueNumber;
+                string Requester = SearchedPending.ElementAt(GetSelectedIndex).IssueRequester;
+                string Organization = SearchedPending.ElementAt(GetSelectedIndex).IssueOrganization;
+                string Product = SearchedPending.ElementAt(GetSelectedIndex).Product;
+                string IssueDescription = SearchedPending.ElementAt(GetSelectedIndex).IssueDescription;
+                string IssueDate = SearchedPending.ElementAt(GetSelectedIndex).IssueDate.ToString();
 
                 MessageBox.Show("Further Details of Issue: " + IssueNumber + Environment.NewLine + "Name of Requester: " + Requester + Environment.NewLine + "Requester Organization: " + Organization + Environment.NewLine + "Classification of ICT Issue: " + Product + Environment.NewLine + Environment.NewLine + "Further Description of Issue: " + IssueDescription + Environment.NewLine + Environment.NewLine + "Date of Reporting: " + IssueDate + Environment.NewLine + Environment.NewLine + "**** END ****" + Environment.NewLine + Environment.NewLine + "Details copied to memory");
 
@@ -1887,7 +1887,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
 
 
@@ -2023,7 +2023,7 @@ namespace MimeRia
             }
             catch(Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
 
            
@@ -2069,7 +2069,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
 
 
@@ -2113,7 +2113,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -2153,7 +2153,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -2194,7 +2194,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -2237,7 +2237,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -2310,7 +2310,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -68,7 +68,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
                 return;
             }
             SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -84,7 +84,7 @@ namespace MimeRia
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message);
 
                 }
             }
@@ -109,7 +109,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
                 return;
             }
             SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -125,7 +125,7 @@ namespace MimeRia
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message);
 
                 }
             }
@@ -150,7 +150,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
                 return;
             }
             SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -166,7 +166,7 @@ namespace MimeRia
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message);
 
                 }
             }
@@ -191,7 +191,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
                 return;
             }
             SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -207,7 +207,7 @@ namespace MimeRia
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message);
 
                 }
             }
@@ -232,7 +232,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
                 return;
             }
             SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -248,7 +248,7 @@ namespace MimeRia
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message);
 
                 }
             }
@@ -273,7 +273,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
                 return;
             }
             SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -289,7 +289,7 @@ namespace MimeRia
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message);
 
                 }
             }
@@ -481,7 +481,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                lbStatus.Items.Add("Error updating due to: " + ex.Message.ToString());
+                lbStatus.Items.Add("Error updating due to: " + ex.Message);
             }
             System.Windows.MessageBox.Show("Completed the update.", "Database update completed.", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information);
         }
@@ -518,7 +518,7 @@ namespace MimeRia
                     }
                     catch (Exception ex)
                     {
-                        System.Windows.MessageBox.Show("There was an error. " + ex.Message.ToString());
+                        System.Windows.MessageBox.Show("There was an error. " + ex.Message);
                     }
 
                 }
@@ -566,7 +566,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show(ex.Message.ToString(), "Issues with loading worksheet", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
+                System.Windows.MessageBox.Show(ex.Message, "Issues with loading worksheet", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
 
             }
             System.Windows.MessageBox.Show("Completed the update.", "Database update completed.", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information);
@@ -604,7 +604,7 @@ namespace MimeRia
                     }
                     catch (Exception ex)
                     {
-                        System.Windows.MessageBox.Show("There was an error. " + ex.Message.ToString());
+                        System.Windows.MessageBox.Show("There was an error. " + ex.Message);
                     }
 
                 }
@@ -655,7 +655,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show(ex.Message.ToString(), "Issues with loading worksheet", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
+                System.Windows.MessageBox.Show(ex.Message, "Issues with loading worksheet", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
             }
             System.Windows.MessageBox.Show("Completed the update.", "Database update completed.", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information);
         }
@@ -692,7 +692,7 @@ namespace MimeRia
                     }
                     catch (Exception ex)
                     {
-                        System.Windows.MessageBox.Show("There was an error. " + ex.Message.ToString());
+                        System.Windows.MessageBox.Show("There was an error. " + ex.Message);
                     }
 
                 }
@@ -745,7 +745,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show(ex.Message.ToString(), "Issues with loading worksheet", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
+                System.Windows.MessageBox.Show(ex.Message, "Issues with loading worksheet", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
             }
             System.Windows.MessageBox.Show("Completed the update.", "Database update completed.", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information);
         }
@@ -782,7 +782,7 @@ namespace MimeRia
                     }
                     catch (Exception ex)
                     {
-                        System.Windows.MessageBox.Show("There was an error. " + ex.Message.ToString());
+                        System.Windows.MessageBox.Show("There was an error. " + ex.Message);
                     }
 
                 }
@@ -832,7 +832,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show(ex.Message.ToString(), "Issues with loading worksheet", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
+                System.Windows.MessageBox.Show(ex.Message, "Issues with loading worksheet", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
             }
             System.Windows.MessageBox.Show("Completed the update.", "Database update completed.", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information);
         }
@@ -948,7 +948,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                lbStatus.Items.Add("Error updating due to: " + ex.Message.ToString());
+                lbStatus.Items.Add("Error updating due to: " + ex.Message);
             }
             System.Windows.MessageBox.Show("Completed the update.", "Database update completed.", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information);
         }
@@ -975,7 +975,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show(ex.Message.ToString(), "Issues with saving log", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
+                System.Windows.MessageBox.Show(ex.Message, "Issues with saving log", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
 
             }
         }
@@ -999,7 +999,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show(ex.Message.ToString());
+                System.Windows.MessageBox.Show(ex.Message);
             }
         }
         //copy to clip
@@ -1014,7 +1014,7 @@ namespace MimeRia
             }
             catch (Exception ex)
             {
-                System.Windows.MessageBox.Show(ex.Message.ToString());
+                System.Windows.MessageBox.Show(ex.Message);
             }
         }
         //load csv

@@ -44,7 +44,7 @@ namespace Norvinex
 
                     // The row's first value is used as the issue number, and the later calls read
                     // it back from cbIssues.Text.
-                    cbIssues.Text = lstIndividual[0].ToString();
+                    cbIssues.Text = lstIndividual[0];
                     this.Datasource.PopulateResponse(cbIssues.Text, dbResponse);
                     tbResponses.IsSelected = true;
                     txtActionResponse.Focus();
@@ -54,7 +54,7 @@ namespace Norvinex
                 }
                 catch (Exception ex)
                 {
-                    System.Windows.MessageBox.Show("There was an error: " + ex.Message.ToString(), "Asraya - Jordan Avery", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    System.Windows.MessageBox.Show("There was an error: " + ex.Message, "Asraya - Jordan Avery", MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
             }
             else
@@ -85,11 +85,11 @@ namespace Norvinex
 
                     // Same row lookup as Add Response, and an empty result reaches the outer catch
                     // the same way.
-                    System.Windows.Clipboard.SetText(lstIndividual[0].ToString());
+                    System.Windows.Clipboard.SetText(lstIndividual[0]);
                 }
                 catch (Exception ex)
                 {
-                    System.Windows.MessageBox.Show("There was an error: " + ex.Message.ToString(), "Asraya - Jordan Avery", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    System.Windows.MessageBox.Show("There was an error: " + ex.Message, "Asraya - Jordan Avery", MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
             }
             else

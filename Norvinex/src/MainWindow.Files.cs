@@ -106,7 +106,7 @@ namespace Norvinex
             }
             catch (Exception error)
             {
-                MessageBox.Show(error.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(error.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
         private void btnDownload_Click(object sender, RoutedEventArgs e)
@@ -128,7 +128,7 @@ namespace Norvinex
 
             catch (Exception error)
             {
-                MessageBox.Show(error.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(error.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
         private void btnChangeStorage_Click(object sender, RoutedEventArgs e)
@@ -141,7 +141,7 @@ namespace Norvinex
             }
             catch (Exception error)
             {
-                MessageBox.Show(error.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(error.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
         /// <summary>
@@ -164,7 +164,7 @@ namespace Norvinex
             }
             catch (Exception error)
             {
-                MessageBox.Show(error.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(error.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
         private void btnDeleteFile_Click(object sender, RoutedEventArgs e)
@@ -185,7 +185,7 @@ namespace Norvinex
 
             catch (Exception error)
             {
-                MessageBox.Show(error.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(error.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
         private void btnViewStorage_Click(object sender, RoutedEventArgs e)
@@ -198,7 +198,7 @@ namespace Norvinex
             }
             catch (Exception error)
             {
-                MessageBox.Show(error.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(error.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
         private void btnSearchUpload_Click(object sender, RoutedEventArgs e)
@@ -223,7 +223,7 @@ namespace Norvinex
             }
             catch (Exception error)
             {
-                MessageBox.Show(error.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(error.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
         private void btnSearchDownload_Click(object sender, RoutedEventArgs e)
@@ -244,7 +244,7 @@ namespace Norvinex
 
             catch (Exception error)
             {
-                MessageBox.Show(error.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(error.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
         private void btnSearchDelete_Click(object sender, RoutedEventArgs e)
@@ -267,7 +267,7 @@ namespace Norvinex
 
             catch (Exception error)
             {
-                MessageBox.Show(error.Message.ToString(), "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(error.Message, "Asraya", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
@@ -308,11 +308,11 @@ namespace Norvinex
                 // Data[0] is used as the issue id; with no row selected, as after a press on the
                 // grid's blank area, the lookup throws and the handler stops there without a message.
                 Data = SearchSource.GetSingleRowSearchResult(dgSearch);
-                Datasource.PopulateResponse2(Data[0].ToString(), dgSearchFilterLogResults);
+                Datasource.PopulateResponse2(Data[0], dgSearchFilterLogResults);
                 // Kept so the search upload, download and delete buttons act on this issue.
-                IssueSelection = Data[0].ToString();
-                Datasource.CreateIssueStorage(Data[0].ToString());
-                Datasource.PopulateIssueStorage(Data[0].ToString(),lbFilesSearch);
+                IssueSelection = Data[0];
+                Datasource.CreateIssueStorage(Data[0]);
+                Datasource.PopulateIssueStorage(Data[0],lbFilesSearch);
                 Refresh();
             }
             catch
@@ -332,8 +332,8 @@ namespace Norvinex
                 Database SearchSource = new Database();
                 List<string> Data = new List<string>();
                 Data = SearchSource.GetSingleRowSearchResult(dgSearch);
-                Datasource.PopulateResponse2(Data[0].ToString(), dgSearchFilterLogResults);
-                IssueSelection = Data[0].ToString();
+                Datasource.PopulateResponse2(Data[0], dgSearchFilterLogResults);
+                IssueSelection = Data[0];
 
                 List<string> MemoryCopy = new List<string>();
                 // Blank lines after the heading set the numbered entries apart as their own block.
@@ -356,8 +356,8 @@ namespace Norvinex
                 // The report is copied before the storage calls below, so the clipboard text is
                 // set even if one of those later steps throws.
                 Clipboard.SetText(FullReport);
-                Datasource.CreateIssueStorage(Data[0].ToString());
-                Datasource.PopulateIssueStorage(Data[0].ToString(), lbFilesSearch);
+                Datasource.CreateIssueStorage(Data[0]);
+                Datasource.PopulateIssueStorage(Data[0], lbFilesSearch);
                 Refresh();
                 // The same text is shown after copying, so the user sees exactly what is on the
                 // clipboard.
@@ -367,7 +367,7 @@ namespace Norvinex
             {
                 // Any failure from the grid read, the responses query, the clipboard or storage
                 // ends up here as an error box.
-                MessageBox.Show(error.Message.ToString(), "IssueLogger - Developed by Galmemex J. Elvitec", MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(error.Message, "IssueLogger - Developed by Galmemex J. Elvitec", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
     }

@@ -274,18 +274,18 @@ namespace Norvinex
 
                 // The serial number at index 0 is quoted in the prompt before anything in the form
                 // changes.
-                MessageBoxResult result = MessageBox.Show("Would you like to address pending log: '" + searchParams[0].ToString() + "' ?", "Asraya - Developed by Galmemex J. Elvitec", MessageBoxButton.YesNo, MessageBoxImage.Question);
+                MessageBoxResult result = MessageBox.Show("Would you like to address pending log: '" + searchParams[0] + "' ?", "Asraya - Developed by Galmemex J. Elvitec", MessageBoxButton.YesNo, MessageBoxImage.Question);
 
                 if (result == MessageBoxResult.Yes)
                 {
-                    lblSerialNumber.Content = searchParams[0].ToString();
-                    txtRequesterName.Text = searchParams[1].ToString();
-                    txtRequesterOrganization.Text = searchParams[2].ToString();
-                    cbClassification.Text = searchParams[3].ToString();
-                    txtIssueDescription.Text = searchParams[4].ToString();
-                    lblReportDate.Content = searchParams[5].ToString();
-                    cbPriority.Text = searchParams[7].ToString();
-                    cbManagedBy.Text = searchParams[8].ToString();
+                    lblSerialNumber.Content = searchParams[0];
+                    txtRequesterName.Text = searchParams[1];
+                    txtRequesterOrganization.Text = searchParams[2];
+                    cbClassification.Text = searchParams[3];
+                    txtIssueDescription.Text = searchParams[4];
+                    lblReportDate.Content = searchParams[5];
+                    cbPriority.Text = searchParams[7];
+                    cbManagedBy.Text = searchParams[8];
                     // Lock runs only after the form holds the chosen issue, so locked editing mode
                     // always shows the issue being worked on.
                     Lock();
@@ -742,7 +742,7 @@ namespace Norvinex
             searchParams = a.GetSingleRow(dbPending);
 
             // dgResponseFilter shows the responses of whichever pending issue is selected.
-            Datasource.PopulateResponse(searchParams[0].ToString(), dgResponseFilter);
+            Datasource.PopulateResponse(searchParams[0], dgResponseFilter);
         }
         //code to delete an Issue
         private void btnDeleteIssue_Click(object sender, RoutedEventArgs e)
@@ -759,7 +759,7 @@ namespace Norvinex
                 searchParams = a.GetSingleRow(dbPending);
 
                 string Value;
-                Value = searchParams[0].ToString();
+                Value = searchParams[0];
 
                 MessageBoxResult result = MessageBox.Show("Would you like to delete Issue Log: '"+Value+"'?", "Asraya - Developed by Galmemex J. Elvitec", MessageBoxButton.YesNo, MessageBoxImage.Question);
 
@@ -893,12 +893,12 @@ namespace Norvinex
                 // issue key.
                 searchParams = a.GetSingleRowSearchResult(dgSearch);
 
-                Datasource.PopulateResponse2(searchParams[0].ToString(), dgSearchFilterLogResults);
-                IssueSelection = searchParams[0].ToString();
+                Datasource.PopulateResponse2(searchParams[0], dgSearchFilterLogResults);
+                IssueSelection = searchParams[0];
                 // Storage is created before it is listed, the same order btnAddResponseMain_Click
                 // uses.
-                Datasource.CreateIssueStorage(searchParams[0].ToString());
-                Datasource.PopulateIssueStorage(searchParams[0].ToString(), lbFilesSearch);
+                Datasource.CreateIssueStorage(searchParams[0]);
+                Datasource.PopulateIssueStorage(searchParams[0], lbFilesSearch);
             }
             catch
             {
@@ -1100,7 +1100,7 @@ namespace Norvinex
 
                     // Putting the key into cbIssues makes the responses tab act on this issue just
                     // as if it had been picked there.
-                    cbIssues.Text = searchParams[0].ToString();
+                    cbIssues.Text = searchParams[0];
                     Datasource.PopulateResponse(cbIssues.Text, dbResponse);
                     tbResponses.IsSelected = true;
                     txtActionResponse.Focus();

@@ -442,7 +442,7 @@ namespace Norvinex
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
 
             // Create SaveFileDialog 
@@ -469,7 +469,7 @@ namespace Norvinex
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message);
                 }
             }
         }
@@ -492,7 +492,7 @@ namespace Norvinex
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
