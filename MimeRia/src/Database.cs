@@ -525,7 +525,7 @@ namespace MimeRia
             }
         }
 
-        public void AddNew(string IssueID, string RequesterName, string txtRequesterOrganization, string Product, string IssueDescription, string Priority, string ManagedBy, DateTime IssueDate, DateTime ResponseDate)
+        public void AddNew(string IssueID, string RequesterName, string RequesterOrganization, string Product, string IssueDescription, string Priority, string ManagedBy, DateTime IssueDate, DateTime ResponseDate)
         {
             try
             {
@@ -538,7 +538,7 @@ namespace MimeRia
                 SQLiteCommand update = new SQLiteCommand(cmdString, anothercon);
                 update.Parameters.AddWithValue("@IssueNo", IssueID);
                 update.Parameters.AddWithValue("@RequesterName", RequesterName);
-                update.Parameters.AddWithValue("@RequesterOrganization", txtRequesterOrganization);
+                update.Parameters.AddWithValue("@RequesterOrganization", RequesterOrganization);
                 update.Parameters.AddWithValue("@Product", Product);
                 update.Parameters.AddWithValue("@IssueDescription", IssueDescription);
                 update.Parameters.AddWithValue("@Priority", Priority);

@@ -41,11 +41,7 @@ namespace Norvinex
         internal Label lblReportDate = new Label();
         internal Button btnSubmit = new Button { Content = "Submit" };
         internal Button btnComplete = new Button { Content = "Complete", Visibility = Visibility.Hidden };
-        /// <summary>
-        /// Despite its txt prefix this is a ComboBox, so code must use its selection or Text, not
-        /// TextBox members.
-        /// </summary>
-        internal ComboBox txtRequesterOrganization = new ComboBox { Width = 200, IsEditable = true };
+        internal ComboBox cbRequesterOrganization = new ComboBox { Width = 200, IsEditable = true };
         internal Label lblStatus = new Label();
         /// <summary>
         /// A LiveCharts gauge; the fixed width and height give it a definite area inside the wrap
@@ -140,11 +136,7 @@ namespace Norvinex
         /// </summary>
         internal Button btnSQL_Copy = new Button { Content = "Run SQL" };
         internal ProgressBar pbResponseBar = new ProgressBar { Width = 400, Height = 20 };
-        /// <summary>
-        /// A ListBox despite its lbl prefix, so it exposes Items rather than the Content of the
-        /// surrounding labels.
-        /// </summary>
-        internal ListBox lblResponseStatus = new ListBox { Width = 500, Height = 150 };
+        internal ListBox lbResponseStatus = new ListBox { Width = 500, Height = 150 };
         internal Label lblStatusResponse = new Label();
         internal Button btnSaveLogResponse = new Button { Content = "Save Log" };
         internal Button btnTrunctateIssues = new Button { Content = "Truncate Issues" };
@@ -379,7 +371,7 @@ namespace Norvinex
             tbMain.Content = CreateTabContent(
                 lblDateofCompletion, lblSerialNumber, txtRequesterName, btnAutoGenerate, btnClipboards,
                 cbClassification, txtIssueDescription, lblReportDate, btnSubmit, btnComplete,
-                txtRequesterOrganization, lblStatus, dgGauge, btnUpdateDetails, btnCancel,
+                cbRequesterOrganization, lblStatus, dgGauge, btnUpdateDetails, btnCancel,
                 cbManagedBy, cbPriority, lblRequesterName, lblRequesterOrganizationContactDefinitions,
                 lblRequesterSupervisorDefinitions, lblPrincipalNameDefinition, lblPrincipalContactDefinition,
                 lblPrincipalWebsiteDefinition, lblPrincipalEmailDefinition, lblPersonnelDesignationDefinition,
@@ -396,7 +388,7 @@ namespace Norvinex
             tbDatabaseOptions.Content = CreateTabContent(
                 btnImportDataFile, btnExportDataFile, btnSQL, rtSQLCode, pbBar, lbStatus, lblStatusDatabase,
                 btnSaveLog, btnSaveMemory, btnImportResponse, btnExportResponse, btnSQL_Copy, pbResponseBar,
-                lblResponseStatus, lblStatusResponse, btnSaveLogResponse, btnTrunctateIssues, btnTruncateResponses);
+                lbResponseStatus, lblStatusResponse, btnSaveLogResponse, btnTrunctateIssues, btnTruncateResponses);
 
             tbDefinitions.Content = CreateTabContent(
                 dgEscalationsDefinitions, txtClassificationSemanticsDefinitions, txtEscalationDescriptionDefinitions,

@@ -94,7 +94,7 @@ namespace Norvinex
         }
 
         //Comma detector for the requester organization field
-        private void txtRequesterOrganization_KeyDown(object sender, KeyEventArgs e)
+        private void cbRequesterOrganization_KeyDown(object sender, KeyEventArgs e)
         {
             //Checks if key pressed was a comma, halts if true
             if (e.Key == Key.OemComma)
@@ -178,14 +178,14 @@ namespace Norvinex
             // Only the typed text is cleared at this point; the combo box item lists are emptied
             // separately in the try block below.
             txtRequesterName.Text = "";
-            txtRequesterOrganization.Text = "";
+            cbRequesterOrganization.Text = "";
             cbClassification.Text = "";
 
             //Exception Callback---
             try
             {
                 //Clears Items in combobox
-                txtRequesterOrganization.Items.Clear();
+                cbRequesterOrganization.Items.Clear();
                 // These Clear calls run in order inside one try, and WPF throws from Items.Clear
                 // when a control is bound through ItemsSource. The first clear that throws
                 // therefore skips all the clears after it, and the catch swallows the error.
@@ -203,7 +203,7 @@ namespace Norvinex
                 //No implementation
             }
             //Populates start-up combo box defaults
-            db.PopulateComboBox(txtRequesterOrganization,cbClassification, cbPriority, cbManagedBy, cbIssues, cbResponsePersonnel);
+            db.PopulateComboBox(cbRequesterOrganization,cbClassification, cbPriority, cbManagedBy, cbIssues, cbResponsePersonnel);
 
             //Populates Personnel
             db.PopulatePersonnel(dgPersonnelDefinitions);
@@ -280,7 +280,7 @@ namespace Norvinex
                 {
                     lblSerialNumber.Content = searchParams[0];
                     txtRequesterName.Text = searchParams[1];
-                    txtRequesterOrganization.Text = searchParams[2];
+                    cbRequesterOrganization.Text = searchParams[2];
                     cbClassification.Text = searchParams[3];
                     txtIssueDescription.Text = searchParams[4];
                     lblReportDate.Content = searchParams[5];
@@ -389,7 +389,7 @@ namespace Norvinex
                 // The edited form is saved under its serial number, with the description treated
                 // as on submit; Refresh then resets the form and reloads the lists, and Unlock
                 // re-enables the controls and reloads pending issues again.
-                Datasource.UpdateIssueEntry(lblSerialNumber.Content.ToString(), txtRequesterName.Text, txtRequesterOrganization.Text, cbClassification.Text, txtIssueDescription.Text.Replace(",", ""), cbPriority.Text, cbManagedBy.Text);
+                Datasource.UpdateIssueEntry(lblSerialNumber.Content.ToString(), txtRequesterName.Text, cbRequesterOrganization.Text, cbClassification.Text, txtIssueDescription.Text.Replace(",", ""), cbPriority.Text, cbManagedBy.Text);
                 Refresh();
                 Unlock();
             }
@@ -809,9 +809,9 @@ namespace Norvinex
         private void btnSaveLogResponse_Click(object sender, RoutedEventArgs e)
         {
             // This export uses a DatabaseManager instance and reports its outcome in
-            // lblResponseStatus.
+            // lbResponseStatus.
             DatabaseManager dm = new DatabaseManager();
-            dm.ExportDataUpdateLog(lblResponseStatus);
+            dm.ExportDataUpdateLog(lbResponseStatus);
         }
         //Export response data CSV
         private void btnExportResponse_Click(object sender, RoutedEventArgs e)
@@ -824,7 +824,7 @@ namespace Norvinex
         {
             // The import gets the search grid, a status label and a progress bar to report into;
             // Refresh then reloads every list so imported data shows.
-            DataManage.DataUpdateResponse(dgSearch, lblResponseStatus, pbResponseBar);
+            DataManage.DataUpdateResponse(dgSearch, lbResponseStatus, pbResponseBar);
             Refresh();
             ReloadCharts();
         }

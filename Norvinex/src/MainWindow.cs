@@ -57,7 +57,7 @@ namespace Norvinex
             cbClassification.AddHandler(TextBox.TextChangedEvent, new TextChangedEventHandler(cbClassification_TextChanged));
             cbManagedBy.AddHandler(TextBox.TextChangedEvent, new TextChangedEventHandler(cbManagedBy_TextChanged));
             cbPriority.AddHandler(TextBox.TextChangedEvent, new TextChangedEventHandler(cbPriority_TextChanged));
-            txtRequesterOrganization.AddHandler(TextBox.TextChangedEvent, new TextChangedEventHandler(txtRequesterOrganization_TextChanged));
+            cbRequesterOrganization.AddHandler(TextBox.TextChangedEvent, new TextChangedEventHandler(cbRequesterOrganization_TextChanged));
             // A DispatcherTimer ticks on the UI thread, so CurrentTime_Tick can write to lblTime
             // directly once a second.
             var timer = new DispatcherTimer();
@@ -198,9 +198,9 @@ namespace Norvinex
         /// Each of these four handlers passes the current text to a Bind method that fills the
         /// definition labels next to the field.
         /// </summary>
-        private void txtRequesterOrganization_TextChanged(object sender, TextChangedEventArgs e)
+        private void cbRequesterOrganization_TextChanged(object sender, TextChangedEventArgs e)
         {
-            Datasource.BindRequester(txtRequesterOrganization.Text, lblRequesterOrganizationContactDefinitions, lblRequesterSupervisorDefinitions);
+            Datasource.BindRequester(cbRequesterOrganization.Text, lblRequesterOrganizationContactDefinitions, lblRequesterSupervisorDefinitions);
         }
 
         private void cbPriority_TextChanged(object sender, TextChangedEventArgs e)
@@ -248,15 +248,15 @@ namespace Norvinex
             DateTime DateofCompletion = Convert.ToDateTime(lblDateofCompletion.Content.ToString());
             // Only name, organization, description and category are required; priority and
             // assignee may be empty.
-            if (txtRequesterName.Text != "" && txtRequesterOrganization.Text != "" && txtIssueDescription.Text != "" && cbClassification.Text != "")
+            if (txtRequesterName.Text != "" && cbRequesterOrganization.Text != "" && txtIssueDescription.Text != "" && cbClassification.Text != "")
             {
-                MessageBoxResult result = (MessageBox.Show("Would you like to submit Issue Log: '" + lblSerialNumber.Content + "' for Requester: '" + txtRequesterName.Text + "' with Requester Organization: '" + txtRequesterOrganization.Text + "' for the date: '" + lblReportDate.Content + "'?", "Asraya", MessageBoxButton.YesNo, MessageBoxImage.Question));
+                MessageBoxResult result = (MessageBox.Show("Would you like to submit Issue Log: '" + lblSerialNumber.Content + "' for Requester: '" + txtRequesterName.Text + "' with Requester Organization: '" + cbRequesterOrganization.Text + "' for the date: '" + lblReportDate.Content + "'?", "Asraya", MessageBoxButton.YesNo, MessageBoxImage.Question));
 
                 if (result == MessageBoxResult.Yes)
                 {
                     // Commas are removed from the description: "can't, won't" becomes "can't
                     // won't". Refresh and ReloadCharts then update the grids and statistics.
-                    K.AddNew(lblSerialNumber.Content.ToString(), txtRequesterName.Text, txtRequesterOrganization.Text, cbClassification.Text, txtIssueDescription.Text.Replace(",", ""), cbPriority.Text, cbManagedBy.Text, reportdate, DateofCompletion);
+                    K.AddNew(lblSerialNumber.Content.ToString(), txtRequesterName.Text, cbRequesterOrganization.Text, cbClassification.Text, txtIssueDescription.Text.Replace(",", ""), cbPriority.Text, cbManagedBy.Text, reportdate, DateofCompletion);
                     Refresh();
                     ReloadCharts();
                 }
@@ -353,13 +353,13 @@ namespace Norvinex
             DateTime reportdate = Convert.ToDateTime(lblReportDate.Content.ToString());
             DateTime DateofCompletion = Convert.ToDateTime(lblDateofCompletion.Content.ToString());
 
-            if (txtRequesterName.Text != "" && txtRequesterOrganization.Text != "" && txtIssueDescription.Text != "" && cbClassification.Text != "")
+            if (txtRequesterName.Text != "" && cbRequesterOrganization.Text != "" && txtIssueDescription.Text != "" && cbClassification.Text != "")
             {
-                MessageBoxResult result = (MessageBox.Show("Would you like to submit Issue Log: '" + lblSerialNumber.Content + "' for Requester: '" + txtRequesterName.Text + "' with Requester Organization: '" + txtRequesterOrganization.Text + "' for the date: '" + lblReportDate.Content + "'?", "Asraya", MessageBoxButton.YesNo, MessageBoxImage.Question));
+                MessageBoxResult result = (MessageBox.Show("Would you like to submit Issue Log: '" + lblSerialNumber.Content + "' for Requester: '" + txtRequesterName.Text + "' with Requester Organization: '" + cbRequesterOrganization.Text + "' for the date: '" + lblReportDate.Content + "'?", "Asraya", MessageBoxButton.YesNo, MessageBoxImage.Question));
 
                 if (result == MessageBoxResult.Yes)
                 {
-                    K.AddNew(lblSerialNumber.Content.ToString(), txtRequesterName.Text, txtRequesterOrganization.Text, cbClassification.Text, txtIssueDescription.Text.Replace(",", ""), cbPriority.Text, cbManagedBy.Text, reportdate, DateofCompletion);
+                    K.AddNew(lblSerialNumber.Content.ToString(), txtRequesterName.Text, cbRequesterOrganization.Text, cbClassification.Text, txtIssueDescription.Text.Replace(",", ""), cbPriority.Text, cbManagedBy.Text, reportdate, DateofCompletion);
                     Refresh();
                     ReloadCharts();
                 }
