@@ -273,9 +273,9 @@ namespace Norvinex
 
 		private void btnTrunctateIssues_Click(object sender, RoutedEventArgs e)
         {
-            MessageBoxResult Resignplease = MessageBox.Show("Would you like to truncate all Issues in Asraya? Note that unless you have prior backups of, this process means ALL YOUR DATA WILL BE LOST", "Asraya - Developed by Galmemex J. Elvitec", MessageBoxButton.YesNo, MessageBoxImage.Question);
+            MessageBoxResult result = MessageBox.Show("Would you like to truncate all Issues in Asraya? Note that unless you have prior backups of, this process means ALL YOUR DATA WILL BE LOST", "Asraya - Developed by Galmemex J. Elvitec", MessageBoxButton.YesNo, MessageBoxImage.Question);
             // Any answer other than Yes skips the truncate, leaving the data as it was.
-            if (Resignplease == MessageBoxResult.Yes)
+            if (result == MessageBoxResult.Yes)
             {
                 //This means user pressed yes
                 Datasource.TruncateIssues();
@@ -286,8 +286,8 @@ namespace Norvinex
 
         private void btnTruncateResponses_Click(object sender, RoutedEventArgs e)
         {
-            MessageBoxResult Resignplease = MessageBox.Show("Would you like to truncate all Responses in Asraya? Note that unless you have prior backups of, this process means ALL YOUR DATA WILL BE LOST", "Asraya - Developed by Galmemex J. Elvitec", MessageBoxButton.YesNo, MessageBoxImage.Question);
-            if (Resignplease == MessageBoxResult.Yes)
+            MessageBoxResult result = MessageBox.Show("Would you like to truncate all Responses in Asraya? Note that unless you have prior backups of, this process means ALL YOUR DATA WILL BE LOST", "Asraya - Developed by Galmemex J. Elvitec", MessageBoxButton.YesNo, MessageBoxImage.Question);
+            if (result == MessageBoxResult.Yes)
             {
                 Datasource.TruncateResponses();
                 // Reloading the charts here keeps them in step with the emptied responses.

@@ -261,7 +261,6 @@ namespace Norvinex
             try
             {
                 //This code locks the user interface and permits editing of the selected log
-                int queryValue2 = dbPending.SelectedIndex;
                 Database a = new Database();
 
                 //Defines list with components and assigns it to the class's string elements "database.getSingleRow() method"
@@ -734,7 +733,6 @@ namespace Norvinex
         {
             // No try guards this handler, and index 0 of the selected pending row is used as the
             // issue key for the response preview grid.
-            int queryValue2 = dbPending.SelectedIndex;
             Database a = new Database();
 
             //Defines list with components and assigns it to the class's string elements "database.getSingleRow() method"
@@ -749,7 +747,6 @@ namespace Norvinex
         {
             try
             {
-                int queryValue2 = dbPending.SelectedIndex;
                 Database a = new Database();
 
                 //Defines list with components and assigns it to the class's string elements "database.getSingleRow() method"
@@ -884,7 +881,6 @@ namespace Norvinex
             // preview grid, the file list and IssueSelection as they were.
             try
             {
-                int queryValue2 = dgSearch.SelectedIndex;
                 Database a = new Database();
 
                 //Defines list with components and assigns it to the class's string elements "database.getSingleRow() method"
@@ -1089,7 +1085,6 @@ namespace Norvinex
                     // throws; the outer catch then shows that error.
                     try
                     {
-                        int queryValue2 = dbPending.SelectedIndex;
                         Database a = new Database();
                         searchParams = a.GetSingleRow(dbPending);
                     }

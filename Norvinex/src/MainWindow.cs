@@ -84,17 +84,17 @@ namespace Norvinex
         {
             try
             {
-                DataSet TempiID = new DataSet();
+                DataSet IssueNumbers = new DataSet();
                 int responselength = Datasource.GetTotalResponses();
-                TempiID = Datasource.GetAllIssueNumbers();
+                IssueNumbers = Datasource.GetAllIssueNumbers();
                 // Response-per-issue ratio in double arithmetic: 12 responses over 4 issue numbers
                 // gives 3; with no issues it is 0.
-                double iDlength = Convert.ToDouble(TempiID.Tables[0].Rows.Count);
+                double iDlength = Convert.ToDouble(IssueNumbers.Tables[0].Rows.Count);
                 double iResponselength = Convert.ToDouble(responselength);
-                double Products = iDlength > 0 ? iResponselength / iDlength : 0;
-                lblReportTotalIssues.Content = TempiID.Tables[0].Rows.Count.ToString();
+                double ResponsesPerIssue = iDlength > 0 ? iResponselength / iDlength : 0;
+                lblReportTotalIssues.Content = IssueNumbers.Tables[0].Rows.Count.ToString();
                 lblReportTotalResponses.Content = responselength;
-                lblReportResponseperIssue.Content = Products;
+                lblReportResponseperIssue.Content = ResponsesPerIssue;
                 lblReportCompletedIssues.Content = Datasource.GetResolvedIssues();
                 lblReportPendingIssuesCount.Content = Datasource.GetPendingIssues();
                 lblMostRespondedIssue.Content = Datasource.GetMostFrequentIssueinResponse();
@@ -276,23 +276,23 @@ namespace Norvinex
         {
 
 
-            bool obbOpen = true;
+            bool aboutOpen = true;
             foreach (Window Form in System.Windows.Application.Current.Windows)
             {
                 if (Form.GetType() == typeof(About))
                 {
-                    obbOpen = true;
+                    aboutOpen = true;
                     break;
                 }
                 else
                 {
-                    obbOpen = false;
+                    aboutOpen = false;
                 }
             }
-            if (!obbOpen)
+            if (!aboutOpen)
             {
-                About Newer = new About();
-                Newer.Show();
+                About aboutWindow = new About();
+                aboutWindow.Show();
             }
         }
 
@@ -458,14 +458,13 @@ namespace Norvinex
                     string strFilePath = dlg.FileName;
 
 
-                    string strSeparator = strFilePath;
                     // The file is written as UTF-8 from the clipboard's comma-separated data, then
                     // opened with the program the system associates with .csv files.
-                    File.WriteAllText(strSeparator, (string)Clipboard.GetData(DataFormats.CommaSeparatedValue), Encoding.UTF8);
+                    File.WriteAllText(strFilePath, (string)Clipboard.GetData(DataFormats.CommaSeparatedValue), Encoding.UTF8);
 
 
 
-                    Process.Start(strSeparator);
+                    Process.Start(strFilePath);
                 }
                 catch (Exception ex)
                 {
