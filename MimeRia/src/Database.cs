@@ -190,8 +190,8 @@ namespace MimeRia
             {
                 DataSet filestorage = new DataSet();
                 filestorage.ReadXml(StoragePath);
-                string length = filestorage.Tables[0].Rows[0][0].ToString();
-                return length;
+                string folder = filestorage.Tables[0].Rows[0][0].ToString();
+                return folder;
             }
             catch(Exception)
             {
@@ -2245,29 +2245,29 @@ namespace MimeRia
         {
             try
             {
-                string cmdStringx = @"SELECT * FROM " + TableRequester + ";";
-                string cmdStringy = @"SELECT * FROM " + TableProduct + ";";
-                string cmdStringz = @"SELECT * FROM " + TablePriority + ";";
+                string cmdStringRequester = @"SELECT * FROM " + TableRequester + ";";
+                string cmdStringProduct = @"SELECT * FROM " + TableProduct + ";";
+                string cmdStringPriority = @"SELECT * FROM " + TablePriority + ";";
                 string cmdString = @"SELECT * FROM " + TablePersonnel + ";";
-                string cmdString2 = @"SELECT * FROM " + TableName + ";";
+                string cmdStringIssue = @"SELECT * FROM " + TableName + ";";
 
                 SQLiteConnection conn = new SQLiteConnection(ConnectionStringFinal);
-                DataSet Personname = new DataSet();
-                DataSet personnel = new DataSet();
+                DataSet requestername = new DataSet();
+                DataSet productname = new DataSet();
                 DataSet priorityname = new DataSet();
                 DataSet personnelname = new DataSet();
                 DataSet personnelnamenew = new DataSet();
                 DataSet Issue = new DataSet();
 
-                SQLiteDataAdapter Adapterx = new SQLiteDataAdapter(cmdStringx, conn);
-                SQLiteDataAdapter Adaptery = new SQLiteDataAdapter(cmdStringy, conn);
-                SQLiteDataAdapter Adapterz = new SQLiteDataAdapter(cmdStringz, conn);
+                SQLiteDataAdapter AdapterRequester = new SQLiteDataAdapter(cmdStringRequester, conn);
+                SQLiteDataAdapter AdapterProduct = new SQLiteDataAdapter(cmdStringProduct, conn);
+                SQLiteDataAdapter AdapterPriority = new SQLiteDataAdapter(cmdStringPriority, conn);
                 SQLiteDataAdapter Adapter = new SQLiteDataAdapter(cmdString, conn);
                 SQLiteDataAdapter Adapter2 = new SQLiteDataAdapter(cmdString, conn);
-                SQLiteDataAdapter Adapter3 = new SQLiteDataAdapter(cmdString2, conn);
+                SQLiteDataAdapter AdapterIssue = new SQLiteDataAdapter(cmdStringIssue, conn);
                 
-                Personname.Tables.Add();
-                personnel.Tables.Add();
+                requestername.Tables.Add();
+                productname.Tables.Add();
                 priorityname.Tables.Add();
                 personnelname.Tables.Add();
                 personnelnamenew.Tables.Add();
@@ -2275,20 +2275,20 @@ namespace MimeRia
 
                 conn.Open();
 
-                Adapterx.Fill(Personname.Tables[0]);
-                Adaptery.Fill(personnel.Tables[0]);
-                Adapterz.Fill(priorityname.Tables[0]);
+                AdapterRequester.Fill(requestername.Tables[0]);
+                AdapterProduct.Fill(productname.Tables[0]);
+                AdapterPriority.Fill(priorityname.Tables[0]);
                 Adapter.Fill(personnelname.Tables[0]);
                 Adapter2.Fill(personnelnamenew.Tables[0]);
-                Adapter3.Fill(Issue.Tables[0]);
+                AdapterIssue.Fill(Issue.Tables[0]);
 
                 conn.Close();
 
-                RequesterOrganization.ItemsSource = Personname.Tables[0].DefaultView;
+                RequesterOrganization.ItemsSource = requestername.Tables[0].DefaultView;
                 RequesterOrganization.DisplayMemberPath = "RequesterOrganizations";
                 RequesterOrganization.SelectedValuePath = "RequesterOrganizations";
 
-                Product.ItemsSource = personnel.Tables[0].DefaultView;
+                Product.ItemsSource = productname.Tables[0].DefaultView;
                 Product.DisplayMemberPath = "Products";
                 Product.SelectedValuePath = "Products";
 

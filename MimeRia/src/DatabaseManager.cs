@@ -376,8 +376,8 @@ namespace MimeRia
             try
             {
 
-                Database databaseManager = new Database();
-                databaseManager.ClearSearch(dgSearch);
+                Database database = new Database();
+                database.ClearSearch(dgSearch);
                 pbBar.Value = 10;
             }
             catch
@@ -493,8 +493,8 @@ namespace MimeRia
             try
             {
 
-                Database databaseManager = new Database();
-                databaseManager.ClearSearch(dgEscalationsDefinitions);
+                Database database = new Database();
+                database.ClearSearch(dgEscalationsDefinitions);
             }
             catch
             {
@@ -579,8 +579,8 @@ namespace MimeRia
             try
             {
 
-                Database databaseManager = new Database();
-                databaseManager.ClearSearch(dgPersonnelDefinitions);
+                Database database = new Database();
+                database.ClearSearch(dgPersonnelDefinitions);
             }
             catch
             {
@@ -667,8 +667,8 @@ namespace MimeRia
             try
             {
 
-                Database databaseManager = new Database();
-                databaseManager.ClearSearch(dgProductDefinitions);
+                Database database = new Database();
+                database.ClearSearch(dgProductDefinitions);
             }
             catch
             {
@@ -757,8 +757,8 @@ namespace MimeRia
             try
             {
 
-                Database databaseManager = new Database();
-                databaseManager.ClearSearch(dgRequestersDefinitions);
+                Database database = new Database();
+                database.ClearSearch(dgRequestersDefinitions);
             }
             catch
             {
@@ -849,8 +849,8 @@ namespace MimeRia
             try
             {
 
-                Database databaseManager = new Database();
-                databaseManager.ClearSearch(dgSearch);
+                Database database = new Database();
+                database.ClearSearch(dgSearch);
                 pbBar.Value = 10;
             }
             catch
@@ -987,10 +987,10 @@ namespace MimeRia
             {
 
                 // Retrieve the text written in the RichTextBox
-                String adabase = new System.Windows.Documents.TextRange(rtSQLCode.Document.ContentStart, rtSQLCode.Document.ContentEnd).Text;
+                String sqlText = new System.Windows.Documents.TextRange(rtSQLCode.Document.ContentStart, rtSQLCode.Document.ContentEnd).Text;
                 using (SQLiteConnection m_dbConnection2 = new SQLiteConnection(ConnectionStringFinal))
                 {
-                    SQLiteCommand command = new SQLiteCommand(adabase, m_dbConnection2);
+                    SQLiteCommand command = new SQLiteCommand(sqlText, m_dbConnection2);
                     m_dbConnection2.Open();
                     command.ExecuteNonQuery();
                     m_dbConnection2.Close();
@@ -1008,8 +1008,8 @@ namespace MimeRia
             try
             {
                 // Retrieve the text written in the RichTextBox
-                String adabase = new System.Windows.Documents.TextRange(rtSQLCode.Document.ContentStart, rtSQLCode.Document.ContentEnd).Text;
-                System.Windows.Clipboard.SetText(adabase);
+                String sqlText = new System.Windows.Documents.TextRange(rtSQLCode.Document.ContentStart, rtSQLCode.Document.ContentEnd).Text;
+                System.Windows.Clipboard.SetText(sqlText);
                 System.Windows.MessageBox.Show("Copied source code to memory.");
             }
             catch (Exception ex)
