@@ -139,7 +139,7 @@ namespace Norvinex
         internal ListBox lbResponseStatus = new ListBox { Width = 500, Height = 150 };
         internal Label lblStatusResponse = new Label();
         internal Button btnSaveLogResponse = new Button { Content = "Save Log" };
-        internal Button btnTrunctateIssues = new Button { Content = "Truncate Issues" };
+        internal Button btnTruncateIssues = new Button { Content = "Truncate Issues" };
         internal Button btnTruncateResponses = new Button { Content = "Truncate Responses" };
 
         /// <summary>
@@ -322,7 +322,7 @@ namespace Norvinex
             btnExportResponse.Click += btnExportResponse_Click;
             btnSQL_Copy.Click += btnSQL_Click;
             btnSaveLogResponse.Click += btnSaveLogResponse_Click;
-            btnTrunctateIssues.Click += btnTrunctateIssues_Click;
+            btnTruncateIssues.Click += btnTruncateIssues_Click;
             btnTruncateResponses.Click += btnTruncateResponses_Click;
 
             btnClassAdd.Click += btnClassAdd_Click;
@@ -388,7 +388,7 @@ namespace Norvinex
             tbDatabaseOptions.Content = CreateTabContent(
                 btnImportDataFile, btnExportDataFile, btnSQL, rtSQLCode, pbBar, lbStatus, lblStatusDatabase,
                 btnSaveLog, btnSaveMemory, btnImportResponse, btnExportResponse, btnSQL_Copy, pbResponseBar,
-                lbResponseStatus, lblStatusResponse, btnSaveLogResponse, btnTrunctateIssues, btnTruncateResponses);
+                lbResponseStatus, lblStatusResponse, btnSaveLogResponse, btnTruncateIssues, btnTruncateResponses);
 
             tbDefinitions.Content = CreateTabContent(
                 dgEscalationsDefinitions, txtClassificationSemanticsDefinitions, txtEscalationDescriptionDefinitions,

@@ -271,7 +271,7 @@ namespace Norvinex
             }
         }
 
-		private void btnTrunctateIssues_Click(object sender, RoutedEventArgs e)
+		private void btnTruncateIssues_Click(object sender, RoutedEventArgs e)
         {
             MessageBoxResult result = MessageBox.Show("Would you like to truncate all Issues in Asraya? Note that unless you have prior backups of, this process means ALL YOUR DATA WILL BE LOST", "Asraya - Developed by Galmemex J. Elvitec", MessageBoxButton.YesNo, MessageBoxImage.Question);
             // Any answer other than Yes skips the truncate, leaving the data as it was.
