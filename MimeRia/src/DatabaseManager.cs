@@ -396,8 +396,6 @@ namespace MimeRia
                 if (openFileDlg == true)
                 {
 
-                    // Get the path to the selected location of the file.
-                    string myFilePath = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
                     try
                     {
 
@@ -509,8 +507,6 @@ namespace MimeRia
                 if (openFileDlg == true)
                 {
 
-                    // Get the path to the selected location of the file.
-                    string myFilePath = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
                     try
                     {
 
@@ -595,8 +591,6 @@ namespace MimeRia
                 if (openFileDlg == true)
                 {
 
-                    // Get the path to the selected location of the file.
-                    string myFilePath = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
                     try
                     {
 
@@ -683,8 +677,6 @@ namespace MimeRia
                 if (openFileDlg == true)
                 {
 
-                    // Get the path to the selected location of the file.
-                    string myFilePath = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
                     try
                     {
 
@@ -773,8 +765,6 @@ namespace MimeRia
                 if (openFileDlg == true)
                 {
 
-                    // Get the path to the selected location of the file.
-                    string myFilePath = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
                     try
                     {
 
@@ -869,8 +859,6 @@ namespace MimeRia
                 if (openFileDlg == true)
                 {
 
-                    // Get the path to the selected location of the file.
-                    string myFilePath = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
                     try
                     {
 
