@@ -1167,6 +1167,12 @@ namespace MimeRia
             return Final;
         }
 
+        //the first value a ranking query finds, or "..." when it finds no row
+        private static string FirstValueOrDots(DataTable Table)
+        {
+            return Table.Rows.Count > 0 ? Table.Rows[0][0].ToString() : "...";
+        }
+
         public string GetMostFrequentIssueinResponse()
         {
             string Finals;
@@ -1184,7 +1190,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
+            Finals = FirstValueOrDots(PopulateData.Tables[0]);
 
             return Finals;
 
@@ -1207,7 +1213,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
+            Finals = FirstValueOrDots(PopulateData.Tables[0]);
 
             return Finals;
         }
@@ -1229,7 +1235,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
+            Finals = FirstValueOrDots(PopulateData.Tables[0]);
 
             return Finals;
 
@@ -1252,7 +1258,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
+            Finals = FirstValueOrDots(PopulateData.Tables[0]);
 
             return Finals;
 
@@ -1275,7 +1281,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
+            Finals = FirstValueOrDots(PopulateData.Tables[0]);
 
             return Finals;
 
@@ -1298,7 +1304,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
+            Finals = FirstValueOrDots(PopulateData.Tables[0]);
 
             return Finals;
 
@@ -1321,7 +1327,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
+            Finals = FirstValueOrDots(PopulateData.Tables[0]);
 
             return Finals;
 
@@ -1344,7 +1350,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
+            Finals = FirstValueOrDots(PopulateData.Tables[0]);
 
             return Finals;
 
@@ -1367,7 +1373,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
+            Finals = FirstValueOrDots(PopulateData.Tables[0]);
 
             return Finals;
 
@@ -1390,7 +1396,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
+            Finals = FirstValueOrDots(PopulateData.Tables[0]);
 
             return Finals;
         }
@@ -1412,7 +1418,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
+            Finals = FirstValueOrDots(PopulateData.Tables[0]);
 
             return Finals;
         }
@@ -1434,7 +1440,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
+            Finals = FirstValueOrDots(PopulateData.Tables[0]);
 
             return Finals;
         }
@@ -1456,7 +1462,7 @@ namespace MimeRia
             Adapter.Fill(PopulateData.Tables[0]);
             conn.Close();
 
-            Finals = PopulateData.Tables[0].Rows.Count > 0 ? PopulateData.Tables[0].Rows[0][0].ToString() : "...";
+            Finals = FirstValueOrDots(PopulateData.Tables[0]);
 
             return Finals;
 
